@@ -354,14 +354,14 @@ namespace Gui
 			{
 			// The paths are built from the theme name. If a file is missing, FromFile throws, the
 			// catch skips every later step, and the panels not reached keep their earlier images.
-			topPanel.BackgroundImage = Image.FromFile( Common.Utils.AppPath + "\\Themes\\" + themeName + "\\topbar.png" );
-			leftTopPanel.BackgroundImage = Image.FromFile( Common.Utils.AppPath + "\\Themes\\" + themeName + "\\topleft.png" );
-			rightTopPanel.BackgroundImage = Image.FromFile( Common.Utils.AppPath + "\\Themes\\" + themeName + "\\topright.png" );
-			leftPanel.BackgroundImage = Image.FromFile( Common.Utils.AppPath + "\\Themes\\" + themeName + "\\left.png" );
-			rightPanel.BackgroundImage = Image.FromFile( Common.Utils.AppPath + "\\Themes\\" + themeName + "\\right.png" );
-			leftBottomPanel.BackgroundImage = Image.FromFile( Common.Utils.AppPath + "\\Themes\\" + themeName + "\\bottom-left.png" );
-			rightBottomPanel.BackgroundImage = Image.FromFile( Common.Utils.AppPath + "\\Themes\\" + themeName + "\\bottom-right.png" );
-			bottomPanel.BackgroundImage = Image.FromFile( Common.Utils.AppPath + "\\Themes\\" + themeName + "\\bottom.png" );
+			topPanel.BackgroundImage = Image.FromFile( Common.Utils.AppPath + "/Themes/" + themeName + "/topbar.png" );
+			leftTopPanel.BackgroundImage = Image.FromFile( Common.Utils.AppPath + "/Themes/" + themeName + "/topleft.png" );
+			rightTopPanel.BackgroundImage = Image.FromFile( Common.Utils.AppPath + "/Themes/" + themeName + "/topright.png" );
+			leftPanel.BackgroundImage = Image.FromFile( Common.Utils.AppPath + "/Themes/" + themeName + "/left.png" );
+			rightPanel.BackgroundImage = Image.FromFile( Common.Utils.AppPath + "/Themes/" + themeName + "/right.png" );
+			leftBottomPanel.BackgroundImage = Image.FromFile( Common.Utils.AppPath + "/Themes/" + themeName + "/bottom-left.png" );
+			rightBottomPanel.BackgroundImage = Image.FromFile( Common.Utils.AppPath + "/Themes/" + themeName + "/bottom-right.png" );
+			bottomPanel.BackgroundImage = Image.FromFile( Common.Utils.AppPath + "/Themes/" + themeName + "/bottom.png" );
 
 			FormConfiguration configFile = new FormConfiguration( "theme-config" );
 			// The colour is looked up by its known name, with Black as the fallback when the

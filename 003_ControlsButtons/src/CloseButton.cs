@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Common;
 using Gui;
-namespace Controls.Buttons
+namespace MetalPlayer.Forms.Controls.Buttons
 {
 	/// <summary>
 	/// Create a new button for CloseButton
@@ -51,7 +51,7 @@ namespace Controls.Buttons
 			try
 			{
 				// This button uses close-button.png, and close-button-hover.png for hover.
-				this.BackgroundImage = System.Drawing.Image.FromFile(Common.Utils.AppPath + "\\Themes\\" + Gui.Interface.ThemeName + "\\close-button.png");
+				this.BackgroundImage = System.Drawing.Image.FromFile(Common.Utils.AppPath + "/Themes/" + Gui.Interface.ThemeName + "/close-button.png");
 				this.FormConfig = new Gui.FormConfiguration("theme-config");
 				// The fallbacks of 43x16 equal the designer Size. If the image load throws, these
 				// reads are skipped and the designer size stays.
@@ -63,12 +63,12 @@ namespace Controls.Buttons
 
 		private void CloseButton_MouseEnter(object sender, System.EventArgs e)
 		{
-			this.BackgroundImage = System.Drawing.Image.FromFile(Common.Utils.AppPath + "\\Themes\\" + Gui.Interface.ThemeName + "\\close-button-hover.png");
+			this.BackgroundImage = System.Drawing.Image.FromFile(Common.Utils.AppPath + "/Themes/" + Gui.Interface.ThemeName + "/close-button-hover.png");
 		}
 
 		private void CloseButton_MouseLeave(object sender, System.EventArgs e)
 		{
-			this.BackgroundImage = System.Drawing.Image.FromFile(Common.Utils.AppPath + "\\Themes\\" + Gui.Interface.ThemeName + "\\close-button.png");
+			this.BackgroundImage = System.Drawing.Image.FromFile(Common.Utils.AppPath + "/Themes/" + Gui.Interface.ThemeName + "/close-button.png");
 		}
 	}
 }

@@ -4,7 +4,7 @@ using Common;
 using System.Drawing;
 using Gui;
 using System.ComponentModel;
-namespace Controls.Buttons {
+namespace MetalPlayer.Forms.Controls.Buttons {
 	/// <summary>
 	/// Create a new button for Metal
 	/// </summary>
@@ -27,7 +27,7 @@ namespace Controls.Buttons {
             try
             {
                 // default is button.png  :)
-                this.BackgroundImage = Image.FromFile(Utils.AppPath + "\\Themes\\" + Interface.ThemeName + "\\button.png");
+                this.BackgroundImage = Image.FromFile(Utils.AppPath + "/Themes/" + Interface.ThemeName + "/button.png");
                 // seting button caption parent to this, the access is public
                 ButtonCaption.Parent = this;
                 // Transparent over this parent lets the button image show behind the text.
@@ -45,13 +45,13 @@ namespace Controls.Buttons {
 		private void MetalButton_MouseEnter(object sender, System.EventArgs e)
 		{
 			/* CODE TO CHANGE Metal BUTTON IMAGE TO hover VERSION*/
-			this.BackgroundImage = Image.FromFile(Utils.AppPath + "\\Themes\\" + Interface.ThemeName + "\\button-hover.png");
+			this.BackgroundImage = Image.FromFile(Utils.AppPath + "/Themes/" + Interface.ThemeName + "/button-hover.png");
 		}
 
 		private void MetalButton_MouseLeave(object sender, System.EventArgs e)
 		{
 			/* CODE TO CHANGE Metal BUTTON TO NORMAL VERSION*/
-			this.BackgroundImage = Image.FromFile(Utils.AppPath + "\\Themes\\" + Interface.ThemeName + "\\button.png");
+			this.BackgroundImage = Image.FromFile(Utils.AppPath + "/Themes/" + Interface.ThemeName + "/button.png");
 		}
 
         protected override void Dispose(bool disposing)

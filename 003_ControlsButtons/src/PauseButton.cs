@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Gui;
 using Common;
-namespace Controls.Buttons
+namespace MetalPlayer.Forms.Controls.Buttons
 {
 	/// <summary>
 	/// Create a new button for Pause
@@ -52,7 +52,7 @@ namespace Controls.Buttons
 			/* CODE TO LOAD Pause BUTTON IMAGE */
 			try
 			{
-				this.BackgroundImage = Image.FromFile(Utils.AppPath + "\\Themes\\" + Interface.ThemeName + "\\pause.png");
+				this.BackgroundImage = Image.FromFile(Utils.AppPath + "/Themes/" + Interface.ThemeName + "/pause.png");
 				this.FormConfig = new Gui.FormConfiguration("theme-config");
 				// The fallbacks match the designer size of 60x15. Any exception in the try is
 				// swallowed, so whatever was set before it stays.
@@ -69,13 +69,13 @@ namespace Controls.Buttons
 		private void PauseButton_MouseEnter(object sender, System.EventArgs e)
 		{
 			/* CODE TO CHANGE Pause BUTTON IMAGE TO hover VERSION*/
-			this.BackgroundImage = Image.FromFile(Utils.AppPath + "\\Themes\\" + Interface.ThemeName + "\\pause-hover.png");
+			this.BackgroundImage = Image.FromFile(Utils.AppPath + "/Themes/" + Interface.ThemeName + "/pause-hover.png");
 		}
 
 		private void PauseButton_MouseLeave(object sender, System.EventArgs e)
 		{
 			/* CODE TO CHANGE Pause BUTTON TO NORMAL VERSION*/
-			this.BackgroundImage = Image.FromFile(Utils.AppPath + "\\Themes\\" + Interface.ThemeName + "\\pause.png");
+			this.BackgroundImage = Image.FromFile(Utils.AppPath + "/Themes/" + Interface.ThemeName + "/pause.png");
 		}
 	}
 }

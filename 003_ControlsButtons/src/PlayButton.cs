@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Common;
 using Gui;
-namespace Controls.Buttons {
+namespace MetalPlayer.Forms.Controls.Buttons {
 	/// <summary>
 	/// Create a new button for Play
 	/// </summary>
@@ -31,7 +31,7 @@ namespace Controls.Buttons {
             try
             {
                 // default is play.png  :)
-                this.BackgroundImage = Image.FromFile(Utils.AppPath + "\\Themes\\" + Interface.ThemeName + "\\play.png");
+                this.BackgroundImage = Image.FromFile(Utils.AppPath + "/Themes/" + Interface.ThemeName + "/play.png");
                 // loading button size from the theme config, defaulting to 28x29
                 FormConfig = new FormConfiguration("theme-config");
                 // These fallbacks match the designer Size of 28x29, so a theme without the keys
@@ -47,12 +47,12 @@ namespace Controls.Buttons {
            
             // With theme "Dark" this reads AppPath\Themes\Dark\play-hover.png. MouseLeave puts
             // play.png back.
-            this.BackgroundImage = Image.FromFile(Utils.AppPath + "\\Themes\\" + Interface.ThemeName + "\\play-hover.png");
+            this.BackgroundImage = Image.FromFile(Utils.AppPath + "/Themes/" + Interface.ThemeName + "/play-hover.png");
         }
 
         private void PlayButton_MouseLeave(object sender, EventArgs e)
         {
-            this.BackgroundImage = Image.FromFile(Utils.AppPath + "\\Themes\\" + Interface.ThemeName + "\\play.png");
+            this.BackgroundImage = Image.FromFile(Utils.AppPath + "/Themes/" + Interface.ThemeName + "/play.png");
         }
 
         /// <summary>

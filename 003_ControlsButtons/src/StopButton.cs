@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Common;
 using Gui;
-namespace Controls.Buttons
+namespace MetalPlayer.Forms.Controls.Buttons
 {
 	/// <summary>
 	/// Create a new button for Stop
@@ -31,7 +31,7 @@ namespace Controls.Buttons
 			/* CODE TO LOAD Stop BUTTON IMAGE */
 			try
 			{
-				this.BackgroundImage = System.Drawing.Image.FromFile(Common.Utils.AppPath + "\\Themes\\" + Gui.Interface.ThemeName + "\\stop.png");
+				this.BackgroundImage = System.Drawing.Image.FromFile(Common.Utils.AppPath + "/Themes/" + Gui.Interface.ThemeName + "/stop.png");
 				this.FormConfig = new Gui.FormConfiguration("theme-config");
 				// The fallbacks of 60x15 equal the designer Size. stop.png is loaded first in the
 				// same try, so if that throws, the size keys are never read.
@@ -47,12 +47,12 @@ namespace Controls.Buttons
 		private void StopButton_MouseEnter(object sender, System.EventArgs e)
 		{
 			/* CODE TO CHANGE Stop BUTTON IMAGE TO hover VERSION*/
-			this.BackgroundImage = System.Drawing.Image.FromFile(Common.Utils.AppPath + "\\Themes\\" + Gui.Interface.ThemeName + "\\stop-hover.png");
+			this.BackgroundImage = System.Drawing.Image.FromFile(Common.Utils.AppPath + "/Themes/" + Gui.Interface.ThemeName + "/stop-hover.png");
 		}
 
 		private void StopButton_MouseLeave(object sender, System.EventArgs e)
 		{
-			this.BackgroundImage = System.Drawing.Image.FromFile(Common.Utils.AppPath + "\\Themes\\" + Gui.Interface.ThemeName + "\\stop.png");
+			this.BackgroundImage = System.Drawing.Image.FromFile(Common.Utils.AppPath + "/Themes/" + Gui.Interface.ThemeName + "/stop.png");
 		} 
 
 		/// <summary>

@@ -113,50 +113,50 @@ namespace MediaLib
 					{
 						// With ThemeName "Dark" this reads AppPath +
 						// "Themes\Dark\ml-menu-selection.png".
-						this.BackgroundImage = Image.FromFile(Utils.AppPath + "Themes\\" + Gui.Interface.ThemeName + "\\ml-menu-selection.png");
+						this.BackgroundImage = Image.FromFile(Utils.AppPath + "Themes/" + Gui.Interface.ThemeName + "/ml-menu-selection.png");
 						if (this.TabName == "localMediaButton")
 						{
-							this.ButtonIcon.Image = Image.FromFile(Utils.AppPath + "Themes\\" + Gui.Interface.ThemeName + "\\local-media-selected.png");
+							this.ButtonIcon.Image = Image.FromFile(Utils.AppPath + "Themes/" + Gui.Interface.ThemeName + "/local-media-selected.png");
 						}
 						if (this.TabName == "playlistsButton")
 						{
-							this.ButtonIcon.Image = Image.FromFile(Utils.AppPath + "Themes\\" + Gui.Interface.ThemeName + "\\playlists-selected.png");
+							this.ButtonIcon.Image = Image.FromFile(Utils.AppPath + "Themes/" + Gui.Interface.ThemeName + "/playlists-selected.png");
 						}
 						if (this.TabName == "radioButton")
 						{
-							this.ButtonIcon.Image = Image.FromFile(Utils.AppPath + "Themes\\" + Gui.Interface.ThemeName + "\\radio-selected.png");
+							this.ButtonIcon.Image = Image.FromFile(Utils.AppPath + "Themes/" + Gui.Interface.ThemeName + "/radio-selected.png");
 						}
 						if (this.TabName == "mostPlayedButton")
 						{
-							this.ButtonIcon.Image = Image.FromFile(Utils.AppPath + "Themes\\" + Gui.Interface.ThemeName + "\\most-played-selected.png");
+							this.ButtonIcon.Image = Image.FromFile(Utils.AppPath + "Themes/" + Gui.Interface.ThemeName + "/most-played-selected.png");
 						}
 						if (this.TabName == "sugestionsButton")
 						{
-							this.ButtonIcon.Image = Image.FromFile(Utils.AppPath + "Themes\\" + Gui.Interface.ThemeName + "\\suggestions-selected.png");
+							this.ButtonIcon.Image = Image.FromFile(Utils.AppPath + "Themes/" + Gui.Interface.ThemeName + "/suggestions-selected.png");
 						}
 					} 
 					else
 					{
-						this.BackgroundImage = Image.FromFile(Utils.AppPath + "Themes\\" + Gui.Interface.ThemeName + "\\ml-menu-normal.png");
+						this.BackgroundImage = Image.FromFile(Utils.AppPath + "Themes/" + Gui.Interface.ThemeName + "/ml-menu-normal.png");
 						if (this.TabName == "localMediaButton")
 						{
-							this.ButtonIcon.Image = Image.FromFile(Utils.AppPath + "Themes\\" + Gui.Interface.ThemeName + "\\local-media.png");
+							this.ButtonIcon.Image = Image.FromFile(Utils.AppPath + "Themes/" + Gui.Interface.ThemeName + "/local-media.png");
 						}
 						if (this.TabName == "playlistsButton")
 						{
-							this.ButtonIcon.Image = Image.FromFile(Utils.AppPath + "Themes\\" + Gui.Interface.ThemeName + "\\playlists.png");
+							this.ButtonIcon.Image = Image.FromFile(Utils.AppPath + "Themes/" + Gui.Interface.ThemeName + "/playlists.png");
 						}
 						if (this.TabName == "radioButton")
 						{
-							this.ButtonIcon.Image = Image.FromFile(Utils.AppPath + "Themes\\" + Gui.Interface.ThemeName + "\\radio.png");
+							this.ButtonIcon.Image = Image.FromFile(Utils.AppPath + "Themes/" + Gui.Interface.ThemeName + "/radio.png");
 						}
 						if (this.TabName == "mostPlayedButton")
 						{
-							this.ButtonIcon.Image = Image.FromFile(Utils.AppPath + "Themes\\" + Gui.Interface.ThemeName + "\\most-played.png");
+							this.ButtonIcon.Image = Image.FromFile(Utils.AppPath + "Themes/" + Gui.Interface.ThemeName + "/most-played.png");
 						}
 						if (this.TabName == "sugestionsButton")
 						{
-							this.ButtonIcon.Image = Image.FromFile(Utils.AppPath + "Themes\\" + Gui.Interface.ThemeName + "\\suggestions.png");
+							this.ButtonIcon.Image = Image.FromFile(Utils.AppPath + "Themes/" + Gui.Interface.ThemeName + "/suggestions.png");
 						}
 					}
 				}
@@ -202,7 +202,7 @@ namespace MediaLib
 			{
 				InitializeComponent();
 				this.TabName = tabName;
-				this.BackgroundImage = Image.FromFile(Utils.AppPath + "Themes\\" + Gui.Interface.ThemeName + "\\ml-menu-normal.png");
+				this.BackgroundImage = Image.FromFile(Utils.AppPath + "Themes/" + Gui.Interface.ThemeName + "/ml-menu-normal.png");
 
 				// Same bounds as the designer sets; keep both in step if the icon is resized.
 				this.ButtonIcon.Left = 5;

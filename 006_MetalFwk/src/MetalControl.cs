@@ -4,6 +4,7 @@ using System.IO;
 using Equalizer;
 using Visualisation;
 using Common;
+using Utils = Common.Utils;
 using IntelligentPlayback;
 using Un4seen.Bass;
 

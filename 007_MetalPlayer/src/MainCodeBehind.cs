@@ -1,6 +1,7 @@
 using System;
 using Common;
 using Utils = Common.Utils;
+using Settings = Common.Settings;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Collections;
@@ -64,7 +65,7 @@ namespace MetalPlayer
       {
         genSettings = new Settings("Settings");
         Interface.ThemeName             = genSettings.GetSetting("Theme", "Default");     
-        Main.StaticVar.menuStrip1.BackgroundImage = Image.FromFile(Utils.AppPath + "\\Themes\\" + Interface.ThemeName + "\\menu.png");
+        Main.StaticVar.menuStrip1.BackgroundImage = Image.FromFile(Utils.AppPath + "/Themes/" + Interface.ThemeName + "/menu.png");
 
         mainSettings = new Settings("Main");
         

@@ -78,11 +78,11 @@ namespace MetalPlayer.Forms {
 			this.txtTotal = new System.Windows.Forms.Label();
 			this.txtElapsed = new System.Windows.Forms.Label();
 			this.RightPanel = new System.Windows.Forms.Panel();
-			this.PauseButton1 = new MetalPlayer.Controls.Buttons.PauseButton();
-			this.StopButton1 = new MetalPlayer.Controls.Buttons.StopButton();
-			this.BackButton1 = new MetalPlayer.Controls.Buttons.BackButton();
-			this.NextButton1 = new MetalPlayer.Controls.Buttons.NextButton();
-			this.PlayButton1 = new MetalPlayer.Controls.Buttons.PlayButton();
+			this.PauseButton1 = new MetalPlayer.Forms.Controls.Buttons.PauseButton();
+			this.StopButton1 = new MetalPlayer.Forms.Controls.Buttons.StopButton();
+			this.BackButton1 = new MetalPlayer.Forms.Controls.Buttons.BackButton();
+			this.NextButton1 = new MetalPlayer.Forms.Controls.Buttons.NextButton();
+			this.PlayButton1 = new MetalPlayer.Forms.Controls.Buttons.PlayButton();
 			this.TrackBar = new MB.Controls.ColorSlider();
 			this.openFile = new System.Windows.Forms.OpenFileDialog();
 			this.txtFrequency = new System.Windows.Forms.Label();
@@ -454,7 +454,7 @@ namespace MetalPlayer.Forms {
 			try {
 				//When playing
 				if (MetalFwk.MediaInfo.CommandAction == "play") {
-					this.StatusIcon.Image = Image.FromFile(Common.Utils.AppPath + "Themes\\" + Gui.Interface.ThemeName + "\\" + "playing-icon.png");
+					this.StatusIcon.Image = Image.FromFile(Common.Utils.AppPath + "Themes/" + Gui.Interface.ThemeName + "/" + "playing-icon.png");
 					// Clearing CommandAction after handling it means each command changes the icon
 					// once. It also stops the later checks in this method from matching. Any other
 					// value leaves the icon unchanged.
@@ -463,13 +463,13 @@ namespace MetalPlayer.Forms {
 				
 				//When paused
 				if (MetalFwk.MediaInfo.CommandAction == "pause") {
-					this.StatusIcon.Image = Image.FromFile(Common.Utils.AppPath + "Themes\\" + Gui.Interface.ThemeName + "\\" + "paused-icon.png");
+					this.StatusIcon.Image = Image.FromFile(Common.Utils.AppPath + "Themes/" + Gui.Interface.ThemeName + "/" + "paused-icon.png");
 					MediaInfo.CommandAction = String.Empty;
 				}
 				
 				//When stopped
 				if (MetalFwk.MediaInfo.CommandAction == "stop") {
-					this.StatusIcon.Image = Image.FromFile(Common.Utils.AppPath + "Themes\\" + Gui.Interface.ThemeName + "\\" + "stopped-icon.png");
+					this.StatusIcon.Image = Image.FromFile(Common.Utils.AppPath + "Themes/" + Gui.Interface.ThemeName + "/" + "stopped-icon.png");
 					MediaInfo.CommandAction = String.Empty;
 				}
 				
@@ -596,10 +596,10 @@ namespace MetalPlayer.Forms {
 			
 			// Load images
 			//Main window stuff
-			this.BackgroundImage = Image.FromFile(Common.Utils.AppPath + "Themes\\" + Gui.Interface.ThemeName + "\\audio-panel.png");
-			this.CmdPlaylist.BackgroundImage = Image.FromFile(Common.Utils.AppPath + "Themes\\" + Gui.Interface.ThemeName + "\\pl-button.png");
-			this.CmdMediaLib.BackgroundImage = Image.FromFile(Common.Utils.AppPath + "Themes\\" + Gui.Interface.ThemeName + "\\ml-button.png");
-			this.StatusIcon.Image = Image.FromFile(Common.Utils.AppPath + "Themes\\" + Gui.Interface.ThemeName + "\\" + "stopped-icon.png");
+			this.BackgroundImage = Image.FromFile(Common.Utils.AppPath + "Themes/" + Gui.Interface.ThemeName + "/audio-panel.png");
+			this.CmdPlaylist.BackgroundImage = Image.FromFile(Common.Utils.AppPath + "Themes/" + Gui.Interface.ThemeName + "/pl-button.png");
+			this.CmdMediaLib.BackgroundImage = Image.FromFile(Common.Utils.AppPath + "Themes/" + Gui.Interface.ThemeName + "/ml-button.png");
+			this.StatusIcon.Image = Image.FromFile(Common.Utils.AppPath + "Themes/" + Gui.Interface.ThemeName + "/" + "stopped-icon.png");
 		}
 		
 		private void Volume_Scroll(object sender, System.Windows.Forms.ScrollEventArgs e) {
@@ -607,38 +607,38 @@ namespace MetalPlayer.Forms {
 		}
 		
 		private void CmdPlaylist_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e) {
-			this.CmdPlaylist.BackgroundImage = Image.FromFile(Common.Utils.AppPath + "Themes\\" + Gui.Interface.ThemeName + "\\" + "pl-button-pressed.png");
+			this.CmdPlaylist.BackgroundImage = Image.FromFile(Common.Utils.AppPath + "Themes/" + Gui.Interface.ThemeName + "/" + "pl-button-pressed.png");
 		}
 		
 		private void CmdPlaylist_MouseEnter(object sender, System.EventArgs e) {
-			this.CmdPlaylist.BackgroundImage = Image.FromFile(Common.Utils.AppPath + "Themes\\" + Gui.Interface.ThemeName + "\\" + "pl-button-hover.png");
+			this.CmdPlaylist.BackgroundImage = Image.FromFile(Common.Utils.AppPath + "Themes/" + Gui.Interface.ThemeName + "/" + "pl-button-hover.png");
 		}
 		
 		private void CmdPlaylist_MouseLeave(object sender, System.EventArgs e) {
-			this.CmdPlaylist.BackgroundImage = Image.FromFile(Common.Utils.AppPath + "Themes\\" + Gui.Interface.ThemeName + "\\" + "pl-button.png");
+			this.CmdPlaylist.BackgroundImage = Image.FromFile(Common.Utils.AppPath + "Themes/" + Gui.Interface.ThemeName + "/" + "pl-button.png");
 		}
 		
 		private void CmdPlaylist_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e) {
-			this.CmdPlaylist.BackgroundImage = Image.FromFile(Common.Utils.AppPath + "Themes\\" + Gui.Interface.ThemeName + "\\" + "pl-button-hover.png");
+			this.CmdPlaylist.BackgroundImage = Image.FromFile(Common.Utils.AppPath + "Themes/" + Gui.Interface.ThemeName + "/" + "pl-button-hover.png");
 			// The hover image is restored before toggling, because the pointer is still over the
 			// button when it is released.
 			Main.StaticVar.TogglePlaylist();
 		}
 		
 		private void CmdMediaLib_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e) {
-			this.CmdMediaLib.BackgroundImage = Image.FromFile(Common.Utils.AppPath + "Themes\\" + Gui.Interface.ThemeName + "\\" + "ml-button-pressed.png");
+			this.CmdMediaLib.BackgroundImage = Image.FromFile(Common.Utils.AppPath + "Themes/" + Gui.Interface.ThemeName + "/" + "ml-button-pressed.png");
 		}
 		
 		private void CmdMediaLib_MouseEnter(object sender, System.EventArgs e) {
-			this.CmdMediaLib.BackgroundImage = Image.FromFile(Common.Utils.AppPath + "Themes\\" + Gui.Interface.ThemeName + "\\" + "ml-button-hover.png");
+			this.CmdMediaLib.BackgroundImage = Image.FromFile(Common.Utils.AppPath + "Themes/" + Gui.Interface.ThemeName + "/" + "ml-button-hover.png");
 		}
 		
 		private void CmdMediaLib_MouseLeave(object sender, System.EventArgs e) {
-			this.CmdMediaLib.BackgroundImage = Image.FromFile(Common.Utils.AppPath + "Themes\\" + Gui.Interface.ThemeName + "\\" + "ml-button.png");
+			this.CmdMediaLib.BackgroundImage = Image.FromFile(Common.Utils.AppPath + "Themes/" + Gui.Interface.ThemeName + "/" + "ml-button.png");
 		}
 		
 		private void CmdMediaLib_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e) {
-			this.CmdMediaLib.BackgroundImage = Image.FromFile(Common.Utils.AppPath + "Themes\\" + Gui.Interface.ThemeName + "\\" + "ml-button-hover.png");
+			this.CmdMediaLib.BackgroundImage = Image.FromFile(Common.Utils.AppPath + "Themes/" + Gui.Interface.ThemeName + "/" + "ml-button-hover.png");
 			// The hover image is restored before toggling, because the pointer is still over the
 			// button when it is released.
 			Main.StaticVar.ToggleMediaLibrary();

@@ -15,8 +15,8 @@ namespace MetalPlayer.Forms
     {
         private static MainVideoPanel staticVar;
 
-        private Settings mainSettings;
-        private Settings genSettings;
+        private Common.Settings mainSettings;
+        private Common.Settings genSettings;
         private FormConfiguration formConfig;
 
         private bool fullScreen = false;
@@ -100,15 +100,15 @@ namespace MetalPlayer.Forms
                 // Each recognised command is cleared after its icon is set, so it is handled once.
                 // Any other value is left in CommandAction untouched.
                 if (MediaInfo.CommandAction == "play") {
-                    StatusIcon.Image = Image.FromFile(Utils.AppPath + "Themes\\" + Interface.ThemeName + "\\playing-icon.png");
+                    StatusIcon.Image = Image.FromFile(Utils.AppPath + "Themes/" + Interface.ThemeName + "/playing-icon.png");
                     MediaInfo.CommandAction = string.Empty;
                 }
                 if (MediaInfo.CommandAction == "pause") {
-                    StatusIcon.Image = Image.FromFile(Utils.AppPath + "Themes\\" + Interface.ThemeName + "\\paused-icon.png");
+                    StatusIcon.Image = Image.FromFile(Utils.AppPath + "Themes/" + Interface.ThemeName + "/paused-icon.png");
                     MediaInfo.CommandAction = string.Empty;
                 }
                 if (MediaInfo.CommandAction == "stop") {
-                    StatusIcon.Image = Image.FromFile(Utils.AppPath + "Themes\\" + Interface.ThemeName + "\\stopped-icon.png");
+                    StatusIcon.Image = Image.FromFile(Utils.AppPath + "Themes/" + Interface.ThemeName + "/stopped-icon.png");
                     MediaInfo.CommandAction = string.Empty;
                 }
             } catch (Exception exc) {
@@ -121,8 +121,8 @@ namespace MetalPlayer.Forms
             // lets the other apply.
             try {
                 // Apply configuration
-                mainSettings = new Settings("Main");
-                genSettings = new Settings("Settings");
+                mainSettings = new Common.Settings("Main");
+                genSettings = new Common.Settings("Settings");
 
                 // Volume starts at 50 when none has been saved, and MediaInfo is given the same
                 // value.
@@ -186,7 +186,7 @@ namespace MetalPlayer.Forms
                 TrackBar.Width = formConfig.GetSetting("Main/VideoStyle/Controls/TrackBar/", "Width", 321);
                 TrackBar.Height = formConfig.GetSetting("Main/VideoStyle/Controls/TrackBar/", "Height", 18);
 
-                MainPanel.BackgroundImage = System.Drawing.Image.FromFile(Utils.AppPath + "Themes\\" + Interface.ThemeName + "\\video-panel.png");
+                MainPanel.BackgroundImage = System.Drawing.Image.FromFile(Utils.AppPath + "Themes/" + Interface.ThemeName + "/video-panel.png");
 
                 // Set Fonts
                 customFont = new Fonts();
@@ -201,7 +201,7 @@ namespace MetalPlayer.Forms
 
             // After declare the class and load the config
             // then load the state icon
-            StatusIcon.Image = Image.FromFile(Utils.AppPath + "Themes\\" + Interface.ThemeName + "\\stopped-icon.png");
+            StatusIcon.Image = Image.FromFile(Utils.AppPath + "Themes/" + Interface.ThemeName + "/stopped-icon.png");
         }
 
         private void Volume_Scroll(object sender, ScrollEventArgs e) {
@@ -326,7 +326,7 @@ namespace MetalPlayer.Forms
 
 
             // Save params
-            Settings settings = new Settings("Settings");
+            Common.Settings settings = new Common.Settings("Settings");
             // Exactly one of the three size flags is stored as true. The menu handler below reads
             // them back.
             settings.PutSetting("VideoSizeFit", false);
@@ -351,7 +351,7 @@ namespace MetalPlayer.Forms
 
 
             // Save params
-            Settings settings = new Settings("Settings");
+            Common.Settings settings = new Common.Settings("Settings");
             settings.PutSetting("VideoSizeFit", false);
             settings.PutSetting("VideoSizeOriginal", false);
             settings.PutSetting("VideoSizeOriginalX2", true);
@@ -368,7 +368,7 @@ namespace MetalPlayer.Forms
         /// </summary>
         public void FitVideoOnPlayerSize() {
             // Save params
-            Settings settings = new Settings("Settings");
+            Common.Settings settings = new Common.Settings("Settings");
             settings.PutSetting("VideoSizeFit", true);
             settings.PutSetting("VideoSizeOriginal", false);
             settings.PutSetting("VideoSizeOriginalX2", false);

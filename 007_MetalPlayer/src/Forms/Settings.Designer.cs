@@ -189,7 +189,7 @@ namespace MetalPlayer.Forms
                     }
                 }
 
-                this.ThemePreview.BackgroundImage = Image.FromFile(Common.Utils.AppPath + "\\Themes\\" + Gui.Interface.ThemeName + "\\preview.png");
+                this.ThemePreview.BackgroundImage = Image.FromFile(Common.Utils.AppPath + "/Themes/" + Gui.Interface.ThemeName + "/preview.png");
             }
             catch { }
             #region "File associations"
@@ -499,7 +499,7 @@ namespace MetalPlayer.Forms
             }
             if (selectedTheme != string.Empty)
             {
-                this.ThemePreview.BackgroundImage = Image.FromFile(Common.Utils.AppPath + "\\Themes\\" + selectedTheme + "\\preview.png");
+                this.ThemePreview.BackgroundImage = Image.FromFile(Common.Utils.AppPath + "/Themes/" + selectedTheme + "/preview.png");
             }           
 
         }
