@@ -1,0 +1,230 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Common;
+using Equalizer;
+using MediaLib;
+using MetalFwk;
+using MetalPlayer;
+using MetalPlayer.Forms;
+using Microsoft.Win32;
+using Un4seen.Bass;
+using Xunit;
+using Settings = Common.Settings;
+using Utils = Common.Utils;
+
+namespace Tests
+{
+	/// <summary>
+	/// The player as its start builds it: the main window with its playlist, queue, equalizer,
+	/// settings and file information windows.
+	/// </summary>
+	public class MetalPlayerTests : TestBase
+	{
+		public MetalPlayerTests()
+		{
+			foreach (string name in new[] { "Main", "Settings", "CurrentPlaylist", "Equalizer", "Presets", "FileAssociations" })
+			{
+				File.Delete(Utils.AppPath + "User/" + name + ".xml");
+			}
+			MetalControl.FileType = null;
+		}
+
+		[Fact]
+		public void FileGivenOnTheCommandLinePlaysOnTheAudioPanel()
+		{
+			string file = WriteWav(Path.Combine(NewFolder("shell"), "shell.wav"), 3, 22050, 2);
+			Main main = Start(file);
+
+			Assert.True(PumpUntil(() => MainAudioPanel.StaticVar.txtTotal.Text == "00:03", 3000));
+			Assert.Equal("shell.wav", MainAudioPanel.StaticVar.txtFileName.Text);
+			Assert.Equal("22050 Hz", MainAudioPanel.StaticVar.txtFrequency.Text);
+			Assert.Equal(BASSActive.BASS_ACTIVE_PLAYING, Bass.BASS_ChannelIsActive(MediaInfo.MetalStream));
+			Close(main);
+		}
+
+		[Fact]
+		public void ClosingKeepsPositionSizeVolumeAndOpenWindowsForTheNextStart()
+		{
+			Main main = Start(null);
+			main.Location = new Point(120, 80);
+			main.Width = 500;
+			main.TogglePlaylist();
+			MainAudioPanel.StaticVar.Volume.Value = 30;
+			Raise(MainAudioPanel.StaticVar, "Volume_Scroll", new ScrollEventArgs(ScrollEventType.ThumbPosition, 30));
+			Close(main);
+
+			Settings saved = new Settings("Main");
+			Assert.Equal(120, saved.GetSetting("MainLeft", 0));
+			Assert.Equal(500, saved.GetSetting("MainWidth", 0));
+			Assert.Equal(30, saved.GetSetting("Volume", 0));
+
+			Main next = Start(null);
+			Assert.Equal(new Point(120, 80), next.Location);
+			Assert.Equal(new Size(500, 155), next.Size);
+			Assert.True(Playlist.StaticVar.Visible);
+			Assert.False(MediaLibrary.StaticVar.Visible);
+			Assert.False(next.Eq.Visible);
+			Assert.Equal(30, MainAudioPanel.StaticVar.Volume.Value);
+			Close(next);
+		}
+
+		[Fact]
+		public void PlaylistAddsMediaPlaysRowsInOrderAndIsKeptAcrossStarts()
+		{
+			string folder = NewFolder("playlist");
+			string first = WriteWav(Path.Combine(folder, "first.wav"), 2);
+			Directory.CreateDirectory(Path.Combine(folder, "more"));
+			string second = WriteWav(Path.Combine(folder, "more", "second.wav"), 2);
+			File.WriteAllText(Path.Combine(folder, "notes.txt"), "not media");
+			File.WriteAllText(Path.Combine(folder, "more", "cover.txt"), "not media");
+			Main main = Start(null);
+			Playlist playlist = Playlist.StaticVar;
+			main.TogglePlaylist();
+
+			playlist.AddFiles(new[] { first, Path.Combine(folder, "notes.txt") });
+			playlist.AddFolder(Path.Combine(folder, "more"));
+			Assert.Equal(new[] { "first.wav", "second.wav" }, playlist.Songs.Rows.Cast<System.Data.DataRow>().Select(row => row[0].ToString()));
+
+			Raise(playlist, "PlaylistView_CellDoubleClick", new DataGridViewCellEventArgs(0, 0));
+			Assert.Equal(first, Playing());
+			playlist.PlayPrevious();
+			Assert.Equal(first, Playing());
+			playlist.PlayNext();
+			Assert.Equal(second, Playing());
+			playlist.PlayNext();
+			Assert.Equal(first, Playing());
+			Assert.Equal(0, MediaInfo.CurrentSong);
+			Close(main);
+
+			Main next = Start(null);
+			Assert.Equal(2, Playlist.StaticVar.Songs.Rows.Count);
+			Assert.Equal(second, Playlist.StaticVar.Songs.Rows[1][1].ToString().Replace('\\', '/'));
+			Close(next);
+		}
+
+		[Fact]
+		public void AtTheEndOfASongTheQueueComesBeforeThePlaylist()
+		{
+			string folder = NewFolder("queue");
+			string first = WriteWav(Path.Combine(folder, "first.wav"), 2);
+			string second = WriteWav(Path.Combine(folder, "second.wav"), 2);
+			string queued = WriteWav(Path.Combine(folder, "queued.wav"), 2);
+			Main main = Start(null);
+			Playlist playlist = Playlist.StaticVar;
+			main.TogglePlaylist();
+			playlist.AddFiles(new[] { first, second, queued });
+
+			DataGridView view = Field<DataGridView>(playlist, "playlistView");
+			view.CurrentCell = view.Rows[2].Cells[0];
+			Raise(playlist, "CmdQueue_Click", EventArgs.Empty);
+			Raise(playlist, "PlaylistView_CellDoubleClick", new DataGridViewCellEventArgs(0, 0));
+
+			Assert.True(PumpUntil(() => Playing() == queued, 4000));
+			Assert.True(PumpUntil(() => Playing() == second, 4000));
+			Close(main);
+		}
+
+		[Fact]
+		public void CtrlJOpensTheSearchWindowWhoseMatchPlays()
+		{
+			string folder = NewFolder("search");
+			string anthem = WriteWav(Path.Combine(folder, "Rock Anthem.wav"), 2);
+			Main main = Start(null);
+			Playlist.StaticVar.AddFiles(new[] { WriteWav(Path.Combine(folder, "Quiet.wav"), 2), anthem });
+
+			Message key = Message.Create(main.Handle, 0x0100, (IntPtr)(int)(Keys.Control | Keys.J), IntPtr.Zero);
+			Application.FilterMessage(ref key);
+			SearchForm search = Application.OpenForms.OfType<SearchForm>().Single();
+			Field<TextBox>(search, "txtSearch").Text = "anthem";
+			Assert.Equal(new object[] { "Rock Anthem.wav" }, Field<ListBox>(search, "lstResults").Items.Cast<object>());
+			Raise(search, "Search_KeyDown", new KeyEventArgs(Keys.Enter));
+
+			Assert.Equal(anthem, Playing());
+			Assert.Equal(1, MediaInfo.CurrentSong);
+			Close(main);
+		}
+
+		[Fact]
+		public void EqualizerWindowAppliesALoadedPresetToThePlayingStream()
+		{
+			File.WriteAllText(Utils.AppPath + "User/Presets.xml", "<presets><Loud>" + string.Concat(Enumerable.Range(0, 10).Select(i => "<Eq" + i + ">" + (i * 10 - 40) + "</Eq" + i + ">")) + "</Loud></presets>");
+			Main main = Start(WriteWav(Path.Combine(NewFolder("equalizer"), "eq.wav"), 5));
+			Assert.True(PumpUntil(() => !MetalControl.SongChanged, 2000));
+
+			Raise(main.Eq, "CmdLoadPreset_Click", EventArgs.Empty);
+			PresetsForm presets = Application.OpenForms.OfType<PresetsForm>().Single();
+			Field<ListBox>(presets, "PresetsList").SelectedIndex = 0;
+			Raise(presets, "PresetsList_Click", EventArgs.Empty);
+			Field<Button>(presets, "OkButton").PerformClick();
+
+			int[] effects = Field<int[]>(Field<EqualizerControl>(main.Eq, "equalizerControl1"), "fxEQ");
+			BASS_DX8_PARAMEQ band = new BASS_DX8_PARAMEQ();
+			Assert.True(Bass.BASS_FXGetParameters(effects[0], band));
+			Assert.Equal(4f, band.fGain);
+			Assert.True(Bass.BASS_FXGetParameters(effects[9], band));
+			Assert.Equal(-5f, band.fGain);
+			Assert.Equal(15000f, band.fCenter);
+			Close(main);
+		}
+
+		[Fact]
+		public void SettingsOkSavesTheChoicesAndRegistersTheFileTypes()
+		{
+			Main main = Start(null);
+			Raise(main, "SettingsMenuItem_Click", EventArgs.Empty);
+			MetalPlayer.Forms.Settings settings = Application.OpenForms.OfType<MetalPlayer.Forms.Settings>().Single();
+			Field<CheckBox>(settings, "chkShowTitleInTaskbar").Checked = false;
+			Field<RadioButton>(settings, "optEnableIP").Checked = true;
+			Field<ListView>(settings, "AudioExt").Items[0].Checked = true;
+			Field<Button>(settings, "cmdOk").PerformClick();
+
+			Settings saved = new Settings("Settings");
+			Assert.False(saved.GetSetting("TitleInTaskbar", true));
+			Assert.True(saved.GetSetting("IntelligentPlayback", false));
+			Assert.False(saved.GetSetting("PlayNext", true));
+			Assert.Equal("True", new Settings("FileAssociations").GetSetting("filetypeaudio0", "False"));
+			Assert.Equal("MetalPlayer.mp3", Registry.CurrentUser.OpenSubKey(@"Software\Classes\.mp3").GetValue(string.Empty));
+			Assert.True(settings.IsDisposed);
+			Close(main);
+		}
+
+		[Fact]
+		public void FileInformationShowsThePlayingFile()
+		{
+			string file = WriteWav(Path.Combine(NewFolder("info"), "info.wav"), 5, 11025);
+			Main main = Start(file);
+			Raise(main, "FileInfoMenuItem_Click", EventArgs.Empty);
+			MetalFwk.FileInfo info = Application.OpenForms.OfType<MetalFwk.FileInfo>().Single();
+
+			Assert.True(PumpUntil(() => Field<Label>(info, "txtFileName").Text == file, 3000));
+			Assert.Equal("11025 Hz", Field<Label>(info, "fldFrequency").Text);
+			Assert.Equal("Mono", Field<Label>(info, "fldChannel").Text);
+			info.Dispose();
+			Close(main);
+		}
+
+		private static Main Start(string shellFile)
+		{
+			Global.ShellFile = shellFile;
+			Main main = new Main();
+			main.Show();
+			Pump(300);
+			return main;
+		}
+
+		private static void Close(Main main)
+		{
+			main.Close();
+			Pump(200);
+			Assert.True(main.IsDisposed);
+		}
+
+		private static string Playing()
+		{
+			return MediaInfo.FilePath == null ? null : MediaInfo.FilePath.Replace('\\', '/');
+		}
+	}
+}
