@@ -160,15 +160,14 @@ namespace Tests
 		/// </summary>
 		private static void AddStation(MediaLibrary library, string name, string url)
 		{
-			AddRadioStationForm dialog = new AddRadioStationForm();
-			dialog.Show();
+			Find<Button>(library, "addRadioButton").PerformClick();
+			AddRadioStationForm dialog = Application.OpenForms.OfType<AddRadioStationForm>().Single();
 			Find<TextBox>(dialog, "txtUrlRadio").Text = url;
 			Find<Button>(dialog, "CmdOk").PerformClick();
 			Assert.True(dialog.Visible);
 			Find<TextBox>(dialog, "txtRadioName").Text = name;
 			Find<Button>(dialog, "CmdOk").PerformClick();
-			Assert.False(dialog.Visible);
-			library.AddRadioStation(dialog);
+			Assert.True(dialog.IsDisposed);
 		}
 
 		private static string MediaFolder()

@@ -128,6 +128,24 @@ namespace Tests
 		}
 
 		[Fact]
+		public void WithIntelligentPlaybackOnTheNextSongIsTheOneTheBrainChooses()
+		{
+			string folder = NewFolder("intelligent");
+			string chosen = WriteWav(Path.Combine(folder, "chosen.wav"), 2);
+			File.Delete(Utils.AppPath + "User/Rankings.xml");
+			new Settings("Settings").PutSetting("IntelligentPlayback", true);
+			Main main = Start(chosen);
+			Playlist.StaticVar.AddFiles(new[] { WriteWav(Path.Combine(folder, "playlist.wav"), 2) });
+			DataGridView rankings = new DataGridView();
+			main.TheBrain.GetTopListDataSet(rankings);
+
+			// The rankings hold only the song playing, so the brain can only choose it again.
+			Assert.True(PumpUntil(() => (int)((System.Data.DataTable)rankings.DataSource).Rows.Find(chosen)[2] == 1, 4000));
+			Assert.Equal(chosen, Playing());
+			Close(main);
+		}
+
+		[Fact]
 		public void CtrlJOpensTheSearchWindowWhoseMatchPlays()
 		{
 			string folder = NewFolder("search");
@@ -195,14 +213,37 @@ namespace Tests
 		public void FileInformationShowsThePlayingFile()
 		{
 			string file = WriteWav(Path.Combine(NewFolder("info"), "info.wav"), 5, 11025);
+			TagLib.File tagged = TagLib.File.Create(file);
+			tagged.Tag.Title = "Master of Puppets";
+			tagged.Save();
 			Main main = Start(file);
 			Raise(main, "FileInfoMenuItem_Click", EventArgs.Empty);
 			MetalFwk.FileInfo info = Application.OpenForms.OfType<MetalFwk.FileInfo>().Single();
 
 			Assert.True(PumpUntil(() => Field<Label>(info, "txtFileName").Text == file, 3000));
+			Assert.Equal("Master of Puppets", Field<TextBox>(info, "txtTitle").Text);
 			Assert.Equal("11025 Hz", Field<Label>(info, "fldFrequency").Text);
 			Assert.Equal("Mono", Field<Label>(info, "fldChannel").Text);
 			info.Dispose();
+			Close(main);
+		}
+
+		[Fact]
+		public void AVideoFileSwitchesToTheVideoPanelWithItsSizeMenu()
+		{
+			Main main = Start(null);
+			MetalControl.Open(WriteAvi(Path.Combine(NewFolder("video"), "clip.avi"), "XVID", 24));
+			Assert.True(PumpUntil(() => main.objVideoPanel.Visible, 2000));
+			Assert.False(main.objAudioPanel.Visible);
+			Assert.Equal("Video", MetalControl.CurrentMode);
+			Assert.Equal(new Size(500, 400), main.Size);
+
+			MediaInfo.VideoSourceWidth = 320;
+			MediaInfo.VideoSourceHeight = 240;
+			Raise(main.objVideoPanel, "doubleSizeToolStripMenuItem_Click", EventArgs.Empty);
+			Assert.True(new Settings("Settings").GetSetting("VideoSizeOriginalX2", false));
+			Assert.True(Field<ToolStripMenuItem>(main.objVideoPanel, "doubleSizeToolStripMenuItem").Checked);
+			Assert.Equal(new Size(650, 580), main.Size);
 			Close(main);
 		}
 

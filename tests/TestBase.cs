@@ -44,9 +44,9 @@ namespace Tests
 			int frames = (int)(seconds * rate);
 			using (BinaryWriter writer = new BinaryWriter(File.Create(path)))
 			{
-				writer.Write(new[] { 'R', 'I', 'F', 'F' });
+				writer.Write("RIFF".ToCharArray());
 				writer.Write(36 + frames * channels * 2);
-				writer.Write(new[] { 'W', 'A', 'V', 'E', 'f', 'm', 't', ' ' });
+				writer.Write("WAVEfmt ".ToCharArray());
 				writer.Write(16);
 				writer.Write((short)1);
 				writer.Write((short)channels);
@@ -54,12 +54,45 @@ namespace Tests
 				writer.Write(rate * channels * 2);
 				writer.Write((short)(channels * 2));
 				writer.Write((short)16);
-				writer.Write(new[] { 'd', 'a', 't', 'a' });
+				writer.Write("data".ToCharArray());
 				writer.Write(frames * channels * 2);
 				for (int i = 0; i < frames * channels; i++)
 				{
 					writer.Write((short)(8000 * Math.Sin(2 * Math.PI * frequency * (i / channels) / rate)));
 				}
+			}
+			return path;
+		}
+
+		/// <summary>
+		/// Writes the header of an AVI file: one video stream with the given codec and bit depth.
+		/// </summary>
+		protected static string WriteAvi(string path, string fourCC, short bitsPerPixel)
+		{
+			using (BinaryWriter writer = new BinaryWriter(File.Create(path)))
+			{
+				writer.Write("RIFF".ToCharArray());
+				writer.Write(4 + 12 + 64 + 12 + 64 + 48);
+				writer.Write("AVI LIST".ToCharArray());
+				writer.Write(4 + 64 + 12 + 64 + 48);
+				writer.Write("hdrlavih".ToCharArray());
+				writer.Write(56);
+				writer.Write(new byte[56]);
+				writer.Write("LIST".ToCharArray());
+				writer.Write(4 + 64 + 48);
+				writer.Write("strlstrh".ToCharArray());
+				writer.Write(56);
+				writer.Write(("vids" + fourCC).ToCharArray());
+				writer.Write(new byte[48]);
+				writer.Write("strf".ToCharArray());
+				writer.Write(40);
+				writer.Write(40);
+				writer.Write(320);
+				writer.Write(240);
+				writer.Write((short)1);
+				writer.Write(bitsPerPixel);
+				writer.Write(fourCC.ToCharArray());
+				writer.Write(new byte[20]);
 			}
 			return path;
 		}
@@ -98,6 +131,14 @@ namespace Tests
 		protected static void Raise(object target, string handler, EventArgs args)
 		{
 			target.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { target, args });
+		}
+
+		/// <summary>
+		/// Raises a control's event as the window system does, through its protected On method.
+		/// </summary>
+		protected static void Fire(Control control, string onMethod, EventArgs args)
+		{
+			typeof(Control).GetMethod(onMethod, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { args });
 		}
 
 		protected static T Field<T>(object target, string name)

@@ -210,6 +210,7 @@ namespace MediaLib
 				this.localMediaPage, this.playlistsPage, this.radioPage, this.mostPlayedPage, this.sugestionsPage, this.formSkin1 });
 			this.ForeColor = System.Drawing.Color.White;
 			this.Name = "MediaLibrary";
+			this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
 			this.Text = "Media Library";
 			this.ResumeLayout(false);
 
@@ -268,7 +269,7 @@ namespace MediaLib
 		/// Adds the station an AddRadioStationForm was closed with. A cancelled dialog has disposed
 		/// itself and left RadioName and RadioUrl unset, so nothing is added then.
 		/// </summary>
-		public void AddRadioStation(AddRadioStationForm dialog)
+		private void AddRadioStation(AddRadioStationForm dialog)
 		{
 			try
 			{
@@ -363,11 +364,24 @@ namespace MediaLib
 			}
 		}
 
+		/// <summary>
+		/// The dialog ends by hiding itself. It is not shown as a modal dialog, because Mono leaves
+		/// the other windows disabled when a modal dialog ends that way.
+		/// </summary>
 		private void addRadioButton_Click(object sender, System.EventArgs e)
 		{
 			AddRadioStationForm dialog = new AddRadioStationForm();
-			dialog.ShowDialog();
-			this.AddRadioStation(dialog);
+			dialog.VisibleChanged += new System.EventHandler(this.addRadioStationForm_VisibleChanged);
+			dialog.Show(this);
+		}
+
+		private void addRadioStationForm_VisibleChanged(object sender, System.EventArgs e)
+		{
+			AddRadioStationForm dialog = (AddRadioStationForm)sender;
+			if (!dialog.Visible)
+			{
+				this.AddRadioStation(dialog);
+			}
 		}
 
 		private void removeRadioButton_Click(object sender, System.EventArgs e)

@@ -145,6 +145,7 @@ namespace MetalPlayer
 			this.formList = new Playlist();
 			this.formList.Location = new Point(this.Left, this.Bottom);
 			new MediaLibrary();
+			MediaLibrary.StaticVar.Location = new Point(this.formList.Right, this.Bottom);
 
 			if (this.codeBehind.PlVisible == 1)
 			{
