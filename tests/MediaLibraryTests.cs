@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Common;
 using IntelligentPlayback;
@@ -130,7 +129,7 @@ namespace Tests
 			MediaLibrary library = Open();
 			library.AddFolder(folder);
 
-			DoubleClick(Find<DataGridView>(library, "localMediaGrid"), 0);
+			Fire(Find<DataGridView>(library, "localMediaGrid"), "OnCellDoubleClick", new DataGridViewCellEventArgs(0, 0));
 			Assert.Equal(folder + "/tone.wav", Normal(MediaInfo.FilePath));
 			Assert.Equal("Audio", MetalControl.FileType);
 			Assert.Empty(Application.OpenForms.OfType<ErrorDialog>());
@@ -183,25 +182,9 @@ namespace Tests
 			return folder;
 		}
 
-		/// <summary>
-		/// The library joins folder and file with a backslash, which MONO_IOMAP maps for file access.
-		/// </summary>
-		private static string Normal(object path)
-		{
-			return path.ToString().Replace('\\', '/');
-		}
-
 		private static T Find<T>(Control parent, string name) where T : Control
 		{
 			return (T)parent.Controls.Find(name, true).Single();
-		}
-
-		/// <summary>
-		/// Raises the grid's CellDoubleClick for the row, as a double-click on one of its cells does.
-		/// </summary>
-		private static void DoubleClick(DataGridView grid, int row)
-		{
-			typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, row) });
 		}
 	}
 }

@@ -101,7 +101,7 @@ namespace Tests
 
 			Main next = Start(null);
 			Assert.Equal(2, Playlist.StaticVar.Songs.Rows.Count);
-			Assert.Equal(second, Playlist.StaticVar.Songs.Rows[1][1].ToString().Replace('\\', '/'));
+			Assert.Equal(second, Normal(Playlist.StaticVar.Songs.Rows[1][1]));
 			Close(next);
 		}
 
@@ -265,7 +265,7 @@ namespace Tests
 
 		private static string Playing()
 		{
-			return MediaInfo.FilePath == null ? null : MediaInfo.FilePath.Replace('\\', '/');
+			return Normal(MediaInfo.FilePath);
 		}
 	}
 }

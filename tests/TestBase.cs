@@ -138,7 +138,15 @@ namespace Tests
 		/// </summary>
 		protected static void Fire(Control control, string onMethod, EventArgs args)
 		{
-			typeof(Control).GetMethod(onMethod, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { args });
+			control.GetType().GetMethod(onMethod, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { args });
+		}
+
+		/// <summary>
+		/// The player joins folder and file with a backslash, which MONO_IOMAP maps for file access.
+		/// </summary>
+		protected static string Normal(object path)
+		{
+			return path == null ? null : path.ToString().Replace('\\', '/');
 		}
 
 		protected static T Field<T>(object target, string name)

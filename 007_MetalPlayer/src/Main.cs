@@ -186,8 +186,8 @@ namespace MetalPlayer
 		{
 			if (this.codeBehind != null)
 			{
-				Common.Settings genSettings = new Common.Settings("Settings");
-				this.codeBehind.TitleInTaskbar(this.WindowState == FormWindowState.Minimized && genSettings.GetSetting("TitleInTaskbar", true));
+				// The setting is read only when minimised, not on every resize while dragging.
+				this.codeBehind.TitleInTaskbar(this.WindowState == FormWindowState.Minimized && new Common.Settings("Settings").GetSetting("TitleInTaskbar", true));
 			}
 		}
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Xml;
 
@@ -9,6 +10,8 @@ namespace Common
 	/// </summary>
 	public static class Utils
 	{
+		private static Dictionary<string, string> extensionTypes;
+
 		/// <summary>
 		/// The program folder, ending with a separator, so file names can be appended to it.
 		/// </summary>
@@ -30,16 +33,7 @@ namespace Common
 				return "Radio";
 			}
 
-			string ext = Path.GetExtension(file);
-			if (HasExtension(FileExtensions.DataType.Audio, ext))
-			{
-				return "Audio";
-			}
-			if (HasExtension(FileExtensions.DataType.Video, ext))
-			{
-				return "Video";
-			}
-			return string.Empty;
+			return ExtensionType(Path.GetExtension(file));
 		}
 
 		/// <summary>
@@ -47,21 +41,31 @@ namespace Common
 		/// </summary>
 		public static bool FilterExt(string ext)
 		{
-			return HasExtension(FileExtensions.DataType.Audio, ext) || HasExtension(FileExtensions.DataType.Video, ext);
+			return ExtensionType(ext) != string.Empty;
 		}
 
-		private static bool HasExtension(FileExtensions.DataType type, string ext)
+		/// <summary>
+		/// "Audio" or "Video" for an extension of the extensions data file, in any case; otherwise
+		/// string.Empty. The file is read once, at the first call.
+		/// </summary>
+		private static string ExtensionType(string ext)
 		{
-			FileExtensions extensions = new FileExtensions();
-			extensions.GetAllExtensions(type);
-			foreach (XmlNode xmlNode in extensions.XmlExtensions)
+			if (extensionTypes == null)
 			{
-				if (string.Compare(xmlNode.FirstChild.InnerText, ext, StringComparison.OrdinalIgnoreCase) == 0)
+				Dictionary<string, string> types = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+				FileExtensions extensions = new FileExtensions();
+				foreach (FileExtensions.DataType type in new[] { FileExtensions.DataType.Audio, FileExtensions.DataType.Video })
 				{
-					return true;
+					extensions.GetAllExtensions(type);
+					foreach (XmlNode xmlNode in extensions.XmlExtensions)
+					{
+						types[xmlNode.FirstChild.InnerText] = type.ToString();
+					}
 				}
+				extensionTypes = types;
 			}
-			return false;
+			string extensionType;
+			return extensionTypes.TryGetValue(ext, out extensionType) ? extensionType : string.Empty;
 		}
 	}
 }
