@@ -12,12 +12,14 @@ namespace Tests
 		public void SettingsAreReadBackUnderTheirNameWithDefaultsWhenAbsent()
 		{
 			File.Delete(Utils.AppPath + "User/TestSettings.xml");
+			// Made before the values are written, as the player's own settings are made at start
+			// and then read what the Settings window writes.
+			Settings reread = new Settings("TestSettings");
 			Settings settings = new Settings("TestSettings");
 			settings.PutSetting("Volume", 42);
 			settings.PutSetting("PlayNext", false);
 			settings.PutSetting("Theme", "Dark");
 
-			Settings reread = new Settings("TestSettings");
 			Assert.Equal(42, reread.GetSetting("Volume", 50));
 			Assert.False(reread.GetSetting("PlayNext", true));
 			Assert.Equal("Dark", reread.GetSetting("Theme", "Default"));

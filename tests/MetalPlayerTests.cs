@@ -64,6 +64,7 @@ namespace Tests
 			Main next = Start(null);
 			Assert.Equal(new Point(120, 80), next.Location);
 			Assert.Equal(new Size(500, 155), next.Size);
+			Assert.Equal(next.objAudioPanel.Width - 8, MainAudioPanel.StaticVar.TrackBar.Width);
 			Assert.True(Playlist.StaticVar.Visible);
 			Assert.False(MediaLibrary.StaticVar.Visible);
 			Assert.False(next.Eq.Visible);

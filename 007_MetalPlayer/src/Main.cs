@@ -51,10 +51,7 @@ namespace MetalPlayer
 		{
 			staticVar = this;
 			InitializeComponent();
-
-			// Theme, saved bounds and the queue; the window stays hidden until Run shows it.
 			this.codeBehind = new MainCodeBehind();
-			this.codeBehind.LoadMetal();
 		}
 		#endregion
 
@@ -134,6 +131,9 @@ namespace MetalPlayer
 		#region Events
 		private void Main_Load(object sender, EventArgs e)
 		{
+			// Theme, saved bounds and the queue; the bounds come after the panels have laid themselves
+			// out, so a saved width moves their right-hand controls.
+			this.codeBehind.LoadMetal();
 			Bass.BASS_Init(-1, 44100, BASSInit.BASS_DEVICE_DEFAULT, IntPtr.Zero);
 			this.TheBrain = new TheBrain();
 

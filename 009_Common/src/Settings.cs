@@ -10,26 +10,35 @@ namespace Common
 	/// </summary>
 	public class Settings
 	{
-		private XmlDocument xmlDocument = new XmlDocument();
 		private string documentPath;
 
 		public Settings(string name)
 		{
 			this.documentPath = Utils.AppPath + @"User\" + name + ".xml";
+		}
+
+		/// <summary>
+		/// Reads the file on every call, so a value written through another Settings of the same
+		/// name (the Settings window) is seen at once.
+		/// </summary>
+		private XmlDocument Load()
+		{
+			XmlDocument xmlDocument = new XmlDocument();
 			try
 			{
-				this.xmlDocument.Load(this.documentPath);
+				xmlDocument.Load(this.documentPath);
 			}
 			catch
 			{
 				// A missing or unreadable file starts an empty set of settings.
-				this.xmlDocument.LoadXml("<settings></settings>");
+				xmlDocument.LoadXml("<settings></settings>");
 			}
+			return xmlDocument;
 		}
 
 		public string GetSetting(string key, string defaultValue)
 		{
-			XmlNode xmlNode = this.xmlDocument.DocumentElement.SelectSingleNode(key);
+			XmlNode xmlNode = this.Load().DocumentElement.SelectSingleNode(key);
 			if (xmlNode == null)
 			{
 				return defaultValue;
@@ -49,14 +58,15 @@ namespace Common
 
 		public void PutSetting(string key, object value)
 		{
-			XmlNode xmlNode = this.xmlDocument.DocumentElement.SelectSingleNode(key);
+			XmlDocument xmlDocument = this.Load();
+			XmlNode xmlNode = xmlDocument.DocumentElement.SelectSingleNode(key);
 			if (xmlNode == null)
 			{
-				xmlNode = this.xmlDocument.CreateElement(key);
-				this.xmlDocument.DocumentElement.AppendChild(xmlNode);
+				xmlNode = xmlDocument.CreateElement(key);
+				xmlDocument.DocumentElement.AppendChild(xmlNode);
 			}
 			xmlNode.InnerText = value.ToString();
-			this.xmlDocument.Save(this.documentPath);
+			xmlDocument.Save(this.documentPath);
 		}
 	}
 }
