@@ -90,17 +90,26 @@ namespace Tests
 
 			brain.UserPlaysFile("/music/one.mp3", "Metal");
 			brain.UserPlaysFile("/music/two.mp3", "Rock");
+			brain.UserPlaysFile("http://127.0.0.1:1/station", "Metal");
 			brain.CloseIntelligentPlayback();
 			new TheBrain();
+			string[] played = { "/music/one.mp3", "/music/two.mp3", "http://127.0.0.1:1/station" };
 			library.ShowWindow(MediaLibrary.Window.Top10);
 			DataGridView grid = Find<DataGridView>(library, "mostPlayedGrid");
-			Assert.Equal(new[] { "/music/one.mp3", "/music/two.mp3" }, grid.Rows.Cast<DataGridViewRow>().Select(row => (string)row.Cells[1].Value));
+			Assert.Equal(played, grid.Rows.Cast<DataGridViewRow>().Select(row => (string)row.Cells[1].Value));
 			grid.CurrentCell = grid.Rows[1].Cells[0];
 			Assert.Equal(1, Global.MostPlayedSelectedIndex);
 
+			// A station among the most played is played through the radio frame, which connects.
+			RadioFrame radio = new RadioFrame();
+			IntPtr handle = radio.Handle;
+			Fire(grid, "OnCellDoubleClick", new DataGridViewCellEventArgs(1, 2));
+			Assert.Equal("ERROR...", Field<Label>(radio, "StatusBar").Text);
+
 			library.ShowWindow(MediaLibrary.Window.Sugestions);
 			Assert.NotEmpty(suggestions.Items);
-			Assert.All(suggestions.Items.Cast<string>(), song => Assert.Contains(song, new[] { "/music/one.mp3", "/music/two.mp3" }));
+			Assert.All(suggestions.Items.Cast<string>(), song => Assert.Contains(song, played));
+			radio.Dispose();
 			library.Dispose();
 		}
 

@@ -103,6 +103,7 @@ namespace Tests
 			Main next = Start(null);
 			Assert.Equal(2, Playlist.StaticVar.Songs.Rows.Count);
 			Assert.Equal(second, Normal(Playlist.StaticVar.Songs.Rows[1][1]));
+			Assert.False(Field<DataGridView>(Playlist.StaticVar, "playlistView").Columns[1].Visible);
 			Close(next);
 		}
 

@@ -312,13 +312,14 @@ namespace MediaLib
 		}
 
 		/// <summary>
-		/// Plays a station's URL through the radio frame, or a file through MetalControl.
+		/// Plays a station's URL through the radio frame, or a file through MetalControl. The most
+		/// played and the suggestions hold the stations played too, told apart by their address.
 		/// </summary>
 		private void Play(string path, bool radio)
 		{
 			try
 			{
-				if (radio)
+				if (radio || Common.Utils.CheckFileType(path) == "Radio")
 				{
 					RadioFrame.StaticVar.PlayURL(path);
 				}

@@ -140,6 +140,14 @@ namespace MetalPlayer.Forms
 		{
 			this.codeBehind.DeleteAll(this.playlistView);
 			this.playlistView.DataSource = this.Songs;
+			this.ShowTitleOnly();
+		}
+
+		/// <summary>
+		/// Hides the Path column and widens the Title.
+		/// </summary>
+		private void ShowTitleOnly()
+		{
 			this.playlistView.Columns[1].Visible = false;
 			this.playlistView.Columns[0].Width = 500;
 		}
@@ -218,6 +226,12 @@ namespace MetalPlayer.Forms
 			this.Hide();
 		}
 
+		private void Playlist_Load(object sender, EventArgs e)
+		{
+			// The grid makes its columns again when the window is first shown.
+			this.ShowTitleOnly();
+		}
+
 		private void Playlist_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			this.codeBehind.SavePlaylist(Common.Utils.AppPath + PlaylistPath, this.playlistView);
@@ -285,6 +299,7 @@ namespace MetalPlayer.Forms
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
 			this.Text = "Playlist";
+			this.Load += new System.EventHandler(this.Playlist_Load);
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Playlist_FormClosing);
 			((System.ComponentModel.ISupportInitialize)(this.playlistView)).EndInit();
 			this.ResumeLayout(false);
