@@ -40,11 +40,12 @@ namespace Tests
 				Assert.Equal(-control.GetEqValues[i] / 10f, band.fGain);
 			}
 
+			// A press at the top of a band, beside the "+15dB" label, raises it by 15 dB.
 			ColorSlider slider = Field<ColorSlider>(control, "Eq3");
 			Fire(slider, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 6, 0, 0));
-			Assert.Equal(150, slider.Value);
+			Assert.Equal(-150, slider.Value);
 			Bass.BASS_FXGetParameters(effects[3], band);
-			Assert.Equal(-15f, band.fGain);
+			Assert.Equal(15f, band.fGain);
 			Bass.BASS_StreamFree(stream);
 		}
 

@@ -188,6 +188,7 @@ namespace Tests
 			Assert.Equal(-5f, band.fGain);
 			Assert.Equal(15000f, band.fCenter);
 			Close(main);
+			Assert.Equal(50, new Settings("Equalizer").GetSetting("Eq9", 0));
 		}
 
 		[Fact]

@@ -62,6 +62,15 @@ namespace Equalizer
 			}
 		}
 
+		/// <summary>
+		/// The sliders save their positions when they are hidden. Windows tells them when their
+		/// window closes; Mono does not, so they are hidden here.
+		/// </summary>
+		private void EqualizerForm_FormClosing(object sender, FormClosingEventArgs e)
+		{
+			this.equalizerControl1.Hide();
+		}
+
 		private void InitializeComponent()
 		{
 			this.formSkin1 = new Gui.FormSkin();
@@ -110,6 +119,7 @@ namespace Equalizer
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
 			this.Text = "Equalizer";
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.EqualizerForm_FormClosing);
 			this.ResumeLayout(false);
 		}
 	}

@@ -110,7 +110,8 @@ namespace MB.Controls
         public uint LargeChange { get; set; }
 
         /// <summary>
-        /// Horizontal puts Maximum at the right, Vertical puts it at the top.
+        /// Horizontal puts Maximum at the right, Vertical puts it at the bottom (the equalizer's
+        /// "+15dB" label stands at the top of sliders whose values it negates).
         /// </summary>
         public Orientation Orientation
         {
@@ -230,7 +231,7 @@ namespace MB.Controls
             if (Vertical)
             {
                 bar = new Rectangle((Thickness - barThickness) / 2, 0, barThickness, TrackLength - 1);
-                elapsed = Rectangle.FromLTRB(bar.Left, thumb.Top + thumb.Height / 2, bar.Right, bar.Bottom);
+                elapsed = Rectangle.FromLTRB(bar.Left, bar.Top, bar.Right, thumb.Top + thumb.Height / 2);
             }
             else
             {
@@ -355,8 +356,6 @@ namespace MB.Controls
                 return minimum;
             int along = (Vertical ? point.Y : point.X) - (ThumbSpan - 1) / 2;
             along = Math.Max(0, Math.Min(Travel, along));
-            if (Vertical)
-                along = Travel - along;
             return Clamp(minimum + (long)Math.Round((double)along * ((long)maximum - minimum) / Travel));
         }
 
@@ -365,7 +364,7 @@ namespace MB.Controls
             long range = (long)maximum - minimum;
             int offset = range == 0 ? 0 : (int)(((long)trackValue - minimum) * Travel / range);
             if (Vertical)
-                return new Rectangle(1, Travel - offset, Thickness - 2, ThumbSpan - 1);
+                return new Rectangle(1, offset, Thickness - 2, ThumbSpan - 1);
             return new Rectangle(offset, 1, ThumbSpan - 1, Thickness - 2);
         }
 
