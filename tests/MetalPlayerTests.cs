@@ -30,6 +30,7 @@ namespace Tests
 				File.Delete(Utils.AppPath + "User/" + name + ".xml");
 			}
 			MetalControl.FileType = null;
+			MetalControl.CurrentMode = "Audio";
 		}
 
 		[Fact]
@@ -234,12 +235,22 @@ namespace Tests
 		[Fact]
 		public void AVideoFileSwitchesToTheVideoPanelWithItsSizeMenu()
 		{
+			string clip = WriteAvi(Path.Combine(NewFolder("video"), "clip.avi"), "XVID", 24);
+			Main first = Start(null);
+			MetalControl.Open(clip);
+			Assert.True(PumpUntil(() => first.objVideoPanel.Visible, 2000));
+			Assert.Equal(new Size(500, 400), first.Size);
+			first.Size = new Size(600, 450);
+			Close(first);
+
+			// The video window's size is kept for the next start's first video.
+			MetalControl.CurrentMode = "Audio";
 			Main main = Start(null);
-			MetalControl.Open(WriteAvi(Path.Combine(NewFolder("video"), "clip.avi"), "XVID", 24));
+			MetalControl.Open(clip);
 			Assert.True(PumpUntil(() => main.objVideoPanel.Visible, 2000));
 			Assert.False(main.objAudioPanel.Visible);
 			Assert.Equal("Video", MetalControl.CurrentMode);
-			Assert.Equal(new Size(500, 400), main.Size);
+			Assert.Equal(new Size(600, 450), main.Size);
 
 			MediaInfo.VideoSourceWidth = 320;
 			MediaInfo.VideoSourceHeight = 240;

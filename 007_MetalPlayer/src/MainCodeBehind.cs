@@ -389,8 +389,8 @@ namespace MetalPlayer
             /* Video Playback Windows Size */
             if (genSettings.GetSetting("VideoSizeFit", true) == true)
             {
-              Main.StaticVar.Width = genSettings.GetSetting("MainVideoWidth", 500);
-              Main.StaticVar.Height = genSettings.GetSetting("MainVideoHeight", 400);
+              Main.StaticVar.Width = mainSettings.GetSetting("MainVideoWidth", 500);
+              Main.StaticVar.Height = mainSettings.GetSetting("MainVideoHeight", 400);
             }
             if (genSettings.GetSetting("VideoSizeOriginal", false) == true)
             {
