@@ -252,6 +252,12 @@ namespace Tests
 			Assert.Equal("Video", MetalControl.CurrentMode);
 			Assert.Equal(new Size(600, 450), main.Size);
 
+			// Before a video is rendered its size is 0 x 0, and the window keeps its minimum.
+			MediaInfo.VideoSourceWidth = 0;
+			MediaInfo.VideoSourceHeight = 0;
+			Raise(main.objVideoPanel, "originalSizeToolStripMenuItem_Click", EventArgs.Empty);
+			Assert.Equal(new Size(400, 300), main.Size);
+
 			MediaInfo.VideoSourceWidth = 320;
 			MediaInfo.VideoSourceHeight = 240;
 			Raise(main.objVideoPanel, "doubleSizeToolStripMenuItem_Click", EventArgs.Empty);

@@ -96,6 +96,20 @@ namespace MetalPlayer
 		}
 
 		/// <summary>
+		/// A maximum of (0, 0) means none. Windows keeps the minimum size then; Mono clears it.
+		/// </summary>
+		public new Size MaximumSize
+		{
+			get { return base.MaximumSize; }
+			set
+			{
+				Size minimum = this.MinimumSize;
+				base.MaximumSize = value;
+				this.MinimumSize = minimum;
+			}
+		}
+
+		/// <summary>
 		/// Keeps the window within its minimum and maximum size, as Windows does for every form;
 		/// under Mono it is left to a window manager, and there may be none.
 		/// </summary>
