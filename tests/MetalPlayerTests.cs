@@ -251,6 +251,7 @@ namespace Tests
 			Assert.False(main.objAudioPanel.Visible);
 			Assert.Equal("Video", MetalControl.CurrentMode);
 			Assert.Equal(new Size(600, 450), main.Size);
+			Assert.InRange(Field<Control>(main.objVideoPanel, "TrackBar").Bottom, 0, Field<Panel>(main.objVideoPanel, "MainPanel").Height);
 
 			// Before a video is rendered its size is 0 x 0, and the window keeps its minimum.
 			MediaInfo.VideoSourceWidth = 0;
