@@ -75,6 +75,7 @@ namespace Tests
 			Find<Button>(library, "removeRadioButton").PerformClick();
 			Assert.Equal(1, grid.Rows.Count);
 			Assert.Equal("Rock FM", grid.Rows[0].Cells[0].Value);
+			Assert.DoesNotContain("Metal FM", File.ReadAllText(Utils.AppPath + "User/Radio.xml"));
 			library.Dispose();
 		}
 

@@ -61,11 +61,12 @@ namespace Tests
 		}
 
 		[Fact]
-		public void AFileByAListedSingerIsRefusedWithAMessage()
+		public void AFileByAListedSingerInItsNameOrTagsIsRefusedWithAMessageAndTheNextCleanFilePlays()
 		{
 			string folder = NewFolder("manele");
-			MetalControl.Open(WriteWav(Path.Combine(folder, "clean.wav"), 5));
-			string refused = WriteWav(Path.Combine(folder, "Florin Salam - Hit.wav"), 5);
+			string clean = Tag(WriteWav(Path.Combine(folder, "clean.wav"), 5), "Metallica", "One");
+			string byName = WriteWav(Path.Combine(folder, "Florin Salam - Hit.wav"), 5);
+			string byTag = Tag(WriteWav(Path.Combine(folder, "hit.wav"), 5), "Florin Salam", "Hit");
 			string message = null;
 			System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer();
 			closer.Interval = 100;
@@ -74,17 +75,37 @@ namespace Tests
 				MessageDialog dialog = Application.OpenForms.OfType<MessageDialog>().FirstOrDefault();
 				if (dialog != null)
 				{
-					closer.Stop();
 					message = Field<Label>(dialog, "lblMessage").Text;
 					Field<Button>(dialog, "cmdOk").PerformClick();
 				}
 			};
 			closer.Start();
+			MetalControl.Open(clean);
 
-			MetalControl.Open(refused);
-			Assert.Contains("Manea detected", message);
-			Assert.NotEqual(refused, MediaInfo.FilePath);
-			Assert.Equal("stopped", MediaInfo.MediaStatus);
+			foreach (string refused in new[] { byName, byTag })
+			{
+				message = null;
+				MetalControl.Open(refused);
+				Assert.Contains("Manea detected", message);
+				Assert.NotEqual(refused, MediaInfo.FilePath);
+				Assert.Equal("stopped", MediaInfo.MediaStatus);
+			}
+
+			message = null;
+			MetalControl.Open(clean);
+			closer.Stop();
+			Assert.Null(message);
+			Assert.Equal(clean, MediaInfo.FilePath);
+			Assert.Equal("One", IDTags.Title);
+		}
+
+		private static string Tag(string file, string artist, string title)
+		{
+			TagLib.File tagged = TagLib.File.Create(file);
+			tagged.Tag.Performers = new[] { artist };
+			tagged.Tag.Title = title;
+			tagged.Save();
+			return file;
 		}
 
 		[Fact]
@@ -122,8 +143,12 @@ namespace Tests
 			Label status = Field<Label>(radio, "StatusBar");
 			string url = "http://127.0.0.1:" + port + "/live";
 
+			// As a song that has just ended leaves them, which the player's end-of-song check reads.
+			MediaInfo.ElapsedTime = 19;
+			MediaInfo.TotalTime = 20;
 			radio.PlayURL(url);
 			Assert.Equal("Playing...", status.Text);
+			Assert.Equal(0, MediaInfo.ElapsedTime);
 			Assert.Equal("Radio", MetalControl.FileType);
 			Assert.Contains("URL: " + url, MediaInfo.RadioChannelInfo);
 			Assert.Contains("ICY: icy-name: Test Radio", MediaInfo.RadioChannelInfo);

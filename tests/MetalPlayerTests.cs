@@ -109,6 +109,25 @@ namespace Tests
 		}
 
 		[Fact]
+		public void RemovingARowAboveThePlayingOneKeepsNextOnTheRowAfterIt()
+		{
+			string folder = NewFolder("remove");
+			string[] files = new[] { "a", "b", "c", "d" }.Select(name => WriteWav(Path.Combine(folder, name + ".wav"), 2)).ToArray();
+			Main main = Start(null);
+			Playlist playlist = Playlist.StaticVar;
+			main.TogglePlaylist();
+			playlist.AddFiles(files);
+			Raise(playlist, "PlaylistView_CellDoubleClick", new DataGridViewCellEventArgs(0, 2));
+
+			DataGridView view = Field<DataGridView>(playlist, "playlistView");
+			view.CurrentCell = view.Rows[0].Cells[0];
+			Raise(playlist, "CmdRemove_Click", EventArgs.Empty);
+			playlist.PlayNext();
+			Assert.Equal(files[3], Playing());
+			Close(main);
+		}
+
+		[Fact]
 		public void AtTheEndOfASongTheQueueComesBeforeThePlaylist()
 		{
 			string folder = NewFolder("queue");
@@ -146,6 +165,14 @@ namespace Tests
 			Assert.True(PumpUntil(() => (int)((System.Data.DataTable)rankings.DataSource).Rows.Find(chosen)[2] == 1, 4000));
 			Assert.Equal(chosen, Playing());
 			Close(main);
+
+			// A station in the rankings is played through the radio frame, which connects.
+			File.Delete(Utils.AppPath + "User/Rankings.xml");
+			Main next = Start(null);
+			next.TheBrain.UserPlaysFile("http://127.0.0.1:1/station", "Metal");
+			next.codeBehind.PlayWhenDone();
+			Assert.Equal("ERROR...", Field<Label>(next.RadioControl, "StatusBar").Text);
+			Close(next);
 		}
 
 		[Fact]
@@ -198,6 +225,7 @@ namespace Tests
 			Main main = Start(null);
 			Raise(main, "SettingsMenuItem_Click", EventArgs.Empty);
 			MetalPlayer.Forms.Settings settings = Application.OpenForms.OfType<MetalPlayer.Forms.Settings>().Single();
+			Assert.True(Field<RadioButton>(settings, "optPlayNext").Checked);
 			Field<CheckBox>(settings, "chkShowTitleInTaskbar").Checked = false;
 			Field<RadioButton>(settings, "optEnableIP").Checked = true;
 			Field<ListView>(settings, "AudioExt").Items[0].Checked = true;

@@ -59,13 +59,10 @@ namespace MediaLib
             SaveData();
         }
 
-        /// <summary>
-        /// The row is only marked deleted and nothing is saved here, so the removal reaches the
-        /// file on the next save.
-        /// </summary>
         public void RemoveRadioStation(int index)
         {
             ds.Tables[0].Rows[index].Delete();
+            SaveData();
         }
 
         #endregion

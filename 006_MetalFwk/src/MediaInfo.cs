@@ -178,6 +178,7 @@ namespace MetalFwk
             IDTags.Bytes = string.Empty;
             IDTags.Channel = string.Empty;
             IDTags.Comment = string.Empty;
+            IDTags.Genre = string.Empty;
             IDTags.Hz = string.Empty;
             IDTags.ImageDescription = string.Empty;
             IDTags.Rating = string.Empty;

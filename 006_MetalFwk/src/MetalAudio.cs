@@ -67,6 +67,9 @@ namespace MetalFwk
                 // Uses the stream and path already in MediaInfo, so the caller must create the
                 // online stream and set FilePath first.
                 case "Online":
+                    // A station has no end, so the last file's elapsed time must not meet the
+                    // end-of-song check.
+                    MediaInfo.ElapsedTime = 0;
                     SetVolume(MediaInfo.Volume);
                     Bass.BASS_ChannelPlay(MediaInfo.MetalStream, false);
                     IDTags.GetChannelInfo(MediaInfo.MetalStream, MediaInfo.FilePath);

@@ -85,7 +85,11 @@ namespace MetalFwk
 
             // VERIFY FOR MANELE || START
             var manele = new AntiManele();
-            IDTags.GetChannelInfo(MediaInfo.MetalStream, MediaInfo.FilePath);
+            // A station's stream is made by RadioFrame.PlayURL before it calls Open; a file's stream
+            // is made later by its player, so its tags are read from a stream of their own.
+            int tagStream = Utils.CheckFileType(file) == "Radio" ? MediaInfo.MetalStream : Bass.BASS_StreamCreateFile(file, 0L, 0L, BASSFlag.BASS_DEFAULT);
+            IDTags.GetChannelInfo(tagStream, MediaInfo.FilePath);
+            if (tagStream != MediaInfo.MetalStream) Bass.BASS_StreamFree(tagStream);
             string fileName = Path.GetFileName(file);
             // Artist and title are joined with "|" so the check can see both fields in a single
             // string.

@@ -295,7 +295,10 @@ namespace MetalPlayer
               if (fileToPlayFromIntelligent != null)
                 MetalControl.Stop();
 
-              if (fileToPlayFromIntelligent != null)
+              // A station in the rankings connects through the radio frame, as the library's do.
+              if (fileToPlayFromIntelligent != null && Utils.CheckFileType(fileToPlayFromIntelligent) == "Radio")
+                RadioFrame.StaticVar.PlayURL(fileToPlayFromIntelligent);
+              else if (fileToPlayFromIntelligent != null)
                 MetalControl.Open(fileToPlayFromIntelligent);
             }
             catch { }

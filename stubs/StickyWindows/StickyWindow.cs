@@ -42,6 +42,15 @@ namespace Blue.Windows
         /// </summary>
         public bool Resizable { get; set; }
 
+        /// <summary>
+        /// The pointer in the form's client coordinates. Presses on the skin reach the form in the
+        /// coordinates of the control under the pointer, so they are taken from the screen.
+        /// </summary>
+        private Point Pointer
+        {
+            get { return form.PointToClient(Control.MousePosition); }
+        }
+
         private bool InGrip(Point point)
         {
             Size client = form.ClientSize;
@@ -71,10 +80,10 @@ namespace Blue.Windows
 
         private void Form_MouseDown(object sender, MouseEventArgs e)
         {
-            if (Resizable && e.Button == MouseButtons.Left && InGrip(e.Location))
+            if (Resizable && e.Button == MouseButtons.Left && InGrip(Pointer))
             {
                 resizing = true;
-                resizeStart = e.Location;
+                resizeStart = Pointer;
                 sizeAtStart = form.Size;
                 form.Capture = true;
             }
@@ -86,11 +95,12 @@ namespace Blue.Windows
             {
                 // The top-left corner stays put, so client coordinates measure the drag. The form
                 // keeps the size within its MinimumSize and MaximumSize.
-                form.Size = new Size(sizeAtStart.Width + e.X - resizeStart.X, sizeAtStart.Height + e.Y - resizeStart.Y);
+                Point pointer = Pointer;
+                form.Size = new Size(sizeAtStart.Width + pointer.X - resizeStart.X, sizeAtStart.Height + pointer.Y - resizeStart.Y);
             }
             else
             {
-                form.Cursor = Resizable && InGrip(e.Location) ? Cursors.SizeNWSE : Cursors.Default;
+                form.Cursor = Resizable && InGrip(Pointer) ? Cursors.SizeNWSE : Cursors.Default;
             }
         }
 

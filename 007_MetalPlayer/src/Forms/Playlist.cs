@@ -196,9 +196,15 @@ namespace MetalPlayer.Forms
 		{
 			if (this.playlistView.CurrentRow != null)
 			{
-				this.codeBehind.DeleteFile(this.playlistView.CurrentRow.Index);
+				int index = this.playlistView.CurrentRow.Index;
+				this.codeBehind.DeleteFile(index);
 				// Removes the deleted row for good, so row numbers keep matching the grid.
 				this.codeBehind.Ds.AcceptChanges();
+				// The playing song moves up a row when a row above it goes.
+				if (index < MediaInfo.CurrentSong)
+				{
+					MediaInfo.CurrentSong--;
+				}
 			}
 		}
 

@@ -142,11 +142,11 @@ namespace MetalPlayer.Forms
 
             optPlayNext.Checked = clsSettings.GetSetting("PlayNext", true);
 
-            optPlayRandom.Checked = clsSettings.GetSetting("PlayRandom", true);           
+            optPlayRandom.Checked = clsSettings.GetSetting("PlayRandom", false);           
 
-            optPlayAndClose.Checked = clsSettings.GetSetting("PlayAndClose", true);
+            optPlayAndClose.Checked = clsSettings.GetSetting("PlayAndClose", false);
 
-            optPlayAndDoNothing.Checked = clsSettings.GetSetting("PlayAndDoNothing", true);            
+            optPlayAndDoNothing.Checked = clsSettings.GetSetting("PlayAndDoNothing", false);            
 
             optPlaylistRepeat.Checked = clsSettings.GetSetting("PlaylistRepeat", true);
 
