@@ -72,12 +72,21 @@ namespace Tests
 			Field<Button>(save, "OkButton").PerformClick();
 			Assert.Contains("<My-Rock>", File.ReadAllText(Utils.AppPath + "User/Presets.xml"));
 			save.Dispose();
+			// A name that is no XML element name is kept as given.
+			PresetsForm digits = new PresetsForm(PresetsForm.Preset.Save, new[] { 10, 9, 8, 7, 6, 5, 4, 3, 2, 1 });
+			digits.Show();
+			Field<TextBox>(digits, "PresetName").Text = "80s";
+			Field<Button>(digits, "OkButton").PerformClick();
+			digits.Dispose();
 
 			int[] loaded = new int[10];
 			PresetsForm load = new PresetsForm(PresetsForm.Preset.Load, loaded);
 			load.Show();
 			ListBox list = Field<ListBox>(load, "PresetsList");
-			Assert.Equal(new object[] { "My-Rock" }, list.Items.Cast<object>());
+			Assert.Equal(new object[] { "My-Rock", "80s" }, list.Items.Cast<object>());
+			list.SelectedIndex = 1;
+			Raise(load, "PresetsList_Click", EventArgs.Empty);
+			Assert.Equal(Enumerable.Range(1, 10).Reverse(), loaded);
 			list.SelectedIndex = 0;
 			Raise(load, "PresetsList_Click", EventArgs.Empty);
 			Assert.Equal(Enumerable.Range(1, 10), loaded);
@@ -86,8 +95,11 @@ namespace Tests
 
 			list.SelectedIndex = 0;
 			Raise(load, "DeletePreset_Click", EventArgs.Empty);
-			Assert.Empty(list.Items);
+			Assert.Equal(new object[] { "80s" }, list.Items.Cast<object>());
 			Assert.DoesNotContain("My-Rock", File.ReadAllText(Utils.AppPath + "User/Presets.xml"));
+			list.SelectedIndex = 0;
+			Raise(load, "DeletePreset_Click", EventArgs.Empty);
+			Assert.Empty(list.Items);
 			load.Dispose();
 		}
 	}

@@ -1,4 +1,7 @@
+using System;
+using System.IO;
 using System.Windows.Forms;
+using Common;
 using Gui;
 using MetalPlayer.Forms.Controls.Buttons;
 using Xunit;
@@ -29,6 +32,30 @@ namespace Tests
 			Assert.Equal(FormBorderStyle.None, form.FormBorderStyle);
 			Assert.NotNull(form.Region);
 			form.Dispose();
+		}
+
+		[Fact]
+		public void AButtonWhoseThemeLacksItsHoverImageKeepsItsOwn()
+		{
+			Directory.CreateDirectory(Utils.AppPath + "Themes/Plain");
+			File.Copy(Utils.AppPath + "Themes/Default/close-button.png", Utils.AppPath + "Themes/Plain/close-button.png", true);
+			Interface.ThemeName = "Plain";
+			try
+			{
+				Form form = new Form();
+				CloseButton button = new CloseButton();
+				form.Controls.Add(button);
+				form.Show();
+				Fire(button, "OnMouseEnter", EventArgs.Empty);
+				Fire(button, "OnMouseLeave", EventArgs.Empty);
+				Assert.NotEqual(0, button.BackgroundImage.Width);
+				form.Dispose();
+			}
+			finally
+			{
+				Interface.ThemeName = "Default";
+				Directory.Delete(Utils.AppPath + "Themes/Plain", true);
+			}
 		}
 	}
 }

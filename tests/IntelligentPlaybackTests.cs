@@ -1,5 +1,6 @@
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Common;
 using IntelligentPlayback;
@@ -38,6 +39,26 @@ namespace Tests
 			Assert.Same(next, TheBrain.StaticVar);
 			Assert.Equal(1, Rating(next, "/music/one.mp3"));
 			Assert.Equal("/music/one.mp3", next.ChooseSong());
+		}
+
+		[Fact]
+		public void ChooseSongFavoursTheTopRatedSongsAndTheMostLikedGenre()
+		{
+			File.Delete(Utils.AppPath + "User/Rankings.xml");
+			TheBrain brain = new TheBrain();
+			Assert.Equal(string.Empty, brain.ChooseSong());
+
+			for (int i = 0; i < 29; i++)
+			{
+				brain.UserPlaysFile("/music/pop" + i + ".mp3", "Pop");
+			}
+			for (int i = 0; i < 20; i++)
+			{
+				brain.UserPlaysFile("/music/metal.mp3", "Metal");
+			}
+			// By chance alone the one Metal song of thirty would come about three times in ninety.
+			int chosen = Enumerable.Range(0, 90).Count(i => brain.ChooseSong() == "/music/metal.mp3");
+			Assert.InRange(chosen, 15, 90);
 		}
 
 		private static int Rating(TheBrain brain, string path)

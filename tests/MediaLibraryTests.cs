@@ -186,7 +186,11 @@ namespace Tests
 			{
 				Directory.CreateDirectory(dir);
 				File.WriteAllText(dir + "/a.wav", string.Empty);
-				File.WriteAllText(dir + "/b.mp3", string.Empty);
+				// A file of 2 GB, holding no data on disk.
+				using (FileStream large = File.Create(dir + "/b.mp3"))
+				{
+					large.SetLength(2L << 30);
+				}
 				File.WriteAllText(dir + "/notes.txt", "not media");
 			}
 			return folder;

@@ -58,6 +58,11 @@ namespace Tests
 			MetalControl.Stop();
 			Assert.Equal("stopped", MediaInfo.MediaStatus);
 			Assert.Equal(BASSActive.BASS_ACTIVE_STOPPED, Bass.BASS_ChannelIsActive(stream));
+
+			// The next file's stream takes the place of this one.
+			MetalControl.Open(file);
+			Assert.Equal(-1, Bass.BASS_ChannelGetLength(stream));
+			MetalControl.Stop();
 		}
 
 		[Fact]

@@ -105,6 +105,14 @@ namespace Tests
 			Assert.Equal(2, Playlist.StaticVar.Songs.Rows.Count);
 			Assert.Equal(second, Normal(Playlist.StaticVar.Songs.Rows[1][1]));
 			Assert.False(Field<DataGridView>(Playlist.StaticVar, "playlistView").Columns[1].Visible);
+
+			// A playlist is written where it is asked to be.
+			Field<PlaylistCodeBehind>(Playlist.StaticVar, "codeBehind").SavePlaylist(Path.Combine(folder, "saved.xml"), null);
+			Assert.Contains("second.wav", File.ReadAllText(Path.Combine(folder, "saved.xml")));
+			// Cleared, the playlist shows what is added next.
+			Raise(Playlist.StaticVar, "CmdClear_Click", EventArgs.Empty);
+			Playlist.StaticVar.AddFiles(new[] { first });
+			Assert.Equal(1, Field<DataGridView>(Playlist.StaticVar, "playlistView").Rows.Count);
 			Close(next);
 		}
 
@@ -280,6 +288,8 @@ namespace Tests
 			Assert.Equal("Video", MetalControl.CurrentMode);
 			Assert.Equal(new Size(600, 450), main.Size);
 			Assert.InRange(Field<Control>(main.objVideoPanel, "TrackBar").Bottom, 0, Field<Panel>(main.objVideoPanel, "MainPanel").Height);
+			main.Width = 640;
+			Assert.Equal(Field<Panel>(main.objVideoPanel, "RightPanel").Left - 10, Field<Panel>(main.objVideoPanel, "MainPanel").Width);
 
 			// Before a video is rendered its size is 0 x 0, and the window keeps its minimum.
 			MediaInfo.VideoSourceWidth = 0;

@@ -24,6 +24,10 @@ namespace Tests
 
 			Assert.True(PumpUntil(() => picture.Image != null, 2000));
 			Assert.Equal(15, Field<int>(spectrum, "specIdx"));
+			// Each drawing releases the one it replaces.
+			System.Drawing.Image first = picture.Image;
+			Assert.True(PumpUntil(() => picture.Image != first, 2000));
+			Assert.Throws<ArgumentException>(() => first.Width);
 			Fire(picture, "OnClick", EventArgs.Empty);
 			Assert.Equal(0, Field<int>(spectrum, "specIdx"));
 			Assert.True(PumpUntil(() => picture.Image != null, 2000));

@@ -21,6 +21,9 @@ namespace Equalizer
 		/// </summary>
 		public void SavePreset(int[] presetArray, string presetName)
 		{
+			// A name that is not a valid element name (such as "80s") is stored encoded.
+			presetName = XmlConvert.EncodeLocalName(presetName);
+
 			// obsolete node
 			XmlNode presetsNode = xmlDocument.SelectSingleNode("presets/" + presetName);
 			if (presetsNode != null)
@@ -47,7 +50,7 @@ namespace Equalizer
 		/// </summary>
 		public void LoadPreset(int[] presetArray,string selectedPreset)
 		{
-			xmlPreset = xmlDocument.SelectSingleNode("presets/" + selectedPreset);
+			xmlPreset = xmlDocument.SelectSingleNode("presets/" + XmlConvert.EncodeLocalName(selectedPreset));
 			int count = 0;
 			// Fills one slot per stored level, in order. A preset name that is not stored throws
 			// here.
@@ -63,7 +66,7 @@ namespace Equalizer
 		/// </summary>
 		public void DeletePreset(string presetName)
 		{
-			XmlNode presetsNode = xmlDocument.SelectSingleNode("presets/" + presetName);
+			XmlNode presetsNode = xmlDocument.SelectSingleNode("presets/" + XmlConvert.EncodeLocalName(presetName));
 			if (presetsNode != null)
 			{
 				xmlDocument.DocumentElement.RemoveChild(presetsNode);
@@ -84,7 +87,7 @@ namespace Equalizer
 				xmlPresets = xmlDocument.SelectSingleNode("presets");
 				foreach (XmlNode _ in xmlPresets)
 				{
-					presetsList.Items.Add(_.Name.ToString());
+					presetsList.Items.Add(XmlConvert.DecodeName(_.Name));
 				}
 			}
 			catch

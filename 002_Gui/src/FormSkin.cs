@@ -463,11 +463,10 @@ namespace Gui
 		private void FormSkin_Resize( object sender, System.EventArgs e )
 		{
 			// The edge and corner offsets follow the control's size. For the 440×283 design size,
-			// the right edge goes to x = 429 and the bottom row to y = 272. The 13-pixel bottom
-			// panels then run 2 pixels past the edge.
+			// the right edge goes to x = 429 and the 13-pixel bottom row to y = 270.
 			rightPanel.Left = this.Width - 11;
-			leftBottomPanel.Top = this.Height - 11;
-			rightBottomPanel.Top = this.Height - 11;
+			leftBottomPanel.Top = this.Height - 13;
+			rightBottomPanel.Top = this.Height - 13;
 			// rightTopPanel is docked right, so its Left already tracks the width.
 			rightBottomPanel.Left = rightTopPanel.Left;
 			bottomPanel.Top = leftBottomPanel.Top;

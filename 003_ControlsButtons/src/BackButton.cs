@@ -47,12 +47,24 @@ namespace MetalPlayer.Forms.Controls.Buttons {
            
             // Hover shows back-hover.png; MouseLeave puts
             // back.png back.
-            this.BackgroundImage = Image.FromFile(Utils.AppPath + "/Themes/" + Interface.ThemeName + "/back-hover.png");
+            Image previous = this.BackgroundImage;
+            try
+            {
+                this.BackgroundImage = Image.FromFile(Utils.AppPath + "/Themes/" + Interface.ThemeName + "/back-hover.png");
+                if (previous != null) previous.Dispose();
+            }
+            catch{};
         }
 
         private void BackButton_MouseLeave(object sender, EventArgs e)
         {
-            this.BackgroundImage = Image.FromFile(Utils.AppPath + "/Themes/" + Interface.ThemeName + "/back.png");
+            Image previous = this.BackgroundImage;
+            try
+            {
+                this.BackgroundImage = Image.FromFile(Utils.AppPath + "/Themes/" + Interface.ThemeName + "/back.png");
+                if (previous != null) previous.Dispose();
+            }
+            catch{};
         }
 
         /// <summary>

@@ -63,12 +63,24 @@ namespace MetalPlayer.Forms.Controls.Buttons
 
 		private void CloseButton_MouseEnter(object sender, System.EventArgs e)
 		{
-			this.BackgroundImage = System.Drawing.Image.FromFile(Common.Utils.AppPath + "/Themes/" + Gui.Interface.ThemeName + "/close-button-hover.png");
+			System.Drawing.Image previous = this.BackgroundImage;
+			try
+			{
+				this.BackgroundImage = System.Drawing.Image.FromFile(Common.Utils.AppPath + "/Themes/" + Gui.Interface.ThemeName + "/close-button-hover.png");
+				if (previous != null) previous.Dispose();
+			}
+			catch{};
 		}
 
 		private void CloseButton_MouseLeave(object sender, System.EventArgs e)
 		{
-			this.BackgroundImage = System.Drawing.Image.FromFile(Common.Utils.AppPath + "/Themes/" + Gui.Interface.ThemeName + "/close-button.png");
+			System.Drawing.Image previous = this.BackgroundImage;
+			try
+			{
+				this.BackgroundImage = System.Drawing.Image.FromFile(Common.Utils.AppPath + "/Themes/" + Gui.Interface.ThemeName + "/close-button.png");
+				if (previous != null) previous.Dispose();
+			}
+			catch{};
 		}
 	}
 }

@@ -45,13 +45,25 @@ namespace MetalPlayer.Forms.Controls.Buttons {
 		private void MetalButton_MouseEnter(object sender, System.EventArgs e)
 		{
 			/* CODE TO CHANGE Metal BUTTON IMAGE TO hover VERSION*/
-			this.BackgroundImage = Image.FromFile(Utils.AppPath + "/Themes/" + Interface.ThemeName + "/button-hover.png");
+			Image previous = this.BackgroundImage;
+			try
+			{
+				this.BackgroundImage = Image.FromFile(Utils.AppPath + "/Themes/" + Interface.ThemeName + "/button-hover.png");
+				if (previous != null) previous.Dispose();
+			}
+			catch{};
 		}
 
 		private void MetalButton_MouseLeave(object sender, System.EventArgs e)
 		{
 			/* CODE TO CHANGE Metal BUTTON TO NORMAL VERSION*/
-			this.BackgroundImage = Image.FromFile(Utils.AppPath + "/Themes/" + Interface.ThemeName + "/button.png");
+			Image previous = this.BackgroundImage;
+			try
+			{
+				this.BackgroundImage = Image.FromFile(Utils.AppPath + "/Themes/" + Interface.ThemeName + "/button.png");
+				if (previous != null) previous.Dispose();
+			}
+			catch{};
 		}
 
         protected override void Dispose(bool disposing)

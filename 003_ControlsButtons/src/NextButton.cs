@@ -47,12 +47,24 @@ namespace MetalPlayer.Forms.Controls.Buttons {
            
             // Hover shows next-hover.png; MouseLeave puts
             // next.png back.
-            this.BackgroundImage = Image.FromFile(Utils.AppPath + "/Themes/" + Interface.ThemeName + "/next-hover.png");
+            Image previous = this.BackgroundImage;
+            try
+            {
+                this.BackgroundImage = Image.FromFile(Utils.AppPath + "/Themes/" + Interface.ThemeName + "/next-hover.png");
+                if (previous != null) previous.Dispose();
+            }
+            catch{};
         }
 
         private void NextButton_MouseLeave(object sender, EventArgs e)
         {
-            this.BackgroundImage = Image.FromFile(Utils.AppPath + "/Themes/" + Interface.ThemeName + "/next.png");
+            Image previous = this.BackgroundImage;
+            try
+            {
+                this.BackgroundImage = Image.FromFile(Utils.AppPath + "/Themes/" + Interface.ThemeName + "/next.png");
+                if (previous != null) previous.Dispose();
+            }
+            catch{};
         }
 
         /// <summary>

@@ -69,13 +69,25 @@ namespace MetalPlayer.Forms.Controls.Buttons
 		private void PauseButton_MouseEnter(object sender, System.EventArgs e)
 		{
 			/* CODE TO CHANGE Pause BUTTON IMAGE TO hover VERSION*/
-			this.BackgroundImage = Image.FromFile(Utils.AppPath + "/Themes/" + Interface.ThemeName + "/pause-hover.png");
+			Image previous = this.BackgroundImage;
+			try
+			{
+				this.BackgroundImage = Image.FromFile(Utils.AppPath + "/Themes/" + Interface.ThemeName + "/pause-hover.png");
+				if (previous != null) previous.Dispose();
+			}
+			catch{};
 		}
 
 		private void PauseButton_MouseLeave(object sender, System.EventArgs e)
 		{
 			/* CODE TO CHANGE Pause BUTTON TO NORMAL VERSION*/
-			this.BackgroundImage = Image.FromFile(Utils.AppPath + "/Themes/" + Interface.ThemeName + "/pause.png");
+			Image previous = this.BackgroundImage;
+			try
+			{
+				this.BackgroundImage = Image.FromFile(Utils.AppPath + "/Themes/" + Interface.ThemeName + "/pause.png");
+				if (previous != null) previous.Dispose();
+			}
+			catch{};
 		}
 	}
 }

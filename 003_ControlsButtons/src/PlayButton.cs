@@ -47,12 +47,24 @@ namespace MetalPlayer.Forms.Controls.Buttons {
            
             // With theme "Dark" this reads AppPath\Themes\Dark\play-hover.png. MouseLeave puts
             // play.png back.
-            this.BackgroundImage = Image.FromFile(Utils.AppPath + "/Themes/" + Interface.ThemeName + "/play-hover.png");
+            Image previous = this.BackgroundImage;
+            try
+            {
+                this.BackgroundImage = Image.FromFile(Utils.AppPath + "/Themes/" + Interface.ThemeName + "/play-hover.png");
+                if (previous != null) previous.Dispose();
+            }
+            catch{};
         }
 
         private void PlayButton_MouseLeave(object sender, EventArgs e)
         {
-            this.BackgroundImage = Image.FromFile(Utils.AppPath + "/Themes/" + Interface.ThemeName + "/play.png");
+            Image previous = this.BackgroundImage;
+            try
+            {
+                this.BackgroundImage = Image.FromFile(Utils.AppPath + "/Themes/" + Interface.ThemeName + "/play.png");
+                if (previous != null) previous.Dispose();
+            }
+            catch{};
         }
 
         /// <summary>

@@ -47,12 +47,24 @@ namespace MetalPlayer.Forms.Controls.Buttons
 		private void StopButton_MouseEnter(object sender, System.EventArgs e)
 		{
 			/* CODE TO CHANGE Stop BUTTON IMAGE TO hover VERSION*/
-			this.BackgroundImage = System.Drawing.Image.FromFile(Common.Utils.AppPath + "/Themes/" + Gui.Interface.ThemeName + "/stop-hover.png");
+			Image previous = this.BackgroundImage;
+			try
+			{
+				this.BackgroundImage = System.Drawing.Image.FromFile(Common.Utils.AppPath + "/Themes/" + Gui.Interface.ThemeName + "/stop-hover.png");
+				if (previous != null) previous.Dispose();
+			}
+			catch{};
 		}
 
 		private void StopButton_MouseLeave(object sender, System.EventArgs e)
 		{
-			this.BackgroundImage = System.Drawing.Image.FromFile(Common.Utils.AppPath + "/Themes/" + Gui.Interface.ThemeName + "/stop.png");
+			Image previous = this.BackgroundImage;
+			try
+			{
+				this.BackgroundImage = System.Drawing.Image.FromFile(Common.Utils.AppPath + "/Themes/" + Gui.Interface.ThemeName + "/stop.png");
+				if (previous != null) previous.Dispose();
+			}
+			catch{};
 		} 
 
 		/// <summary>

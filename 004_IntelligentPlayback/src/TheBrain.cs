@@ -123,7 +123,14 @@ namespace IntelligentPlayback
             // Column 1 of this table is Path, which is read below.
             DataTable table = this.rankings.Ds.Tables[0];
 
-            int choose = this.RandomNumber(0, 1);
+            // With nothing played yet there is nothing to choose.
+            if (table.Rows.Count == 0)
+            {
+                return pathSelected;
+            }
+
+            // The upper bound is excluded, so each of the three ways below is taken by chance.
+            int choose = this.RandomNumber(0, 3);
 
             // By Chance
             if (choose == 0)
@@ -136,18 +143,19 @@ namespace IntelligentPlayback
             // By Top
             if (choose == 1)
             {
-                // The upper bound is excluded, so the index runs from 0 to 9 by position in the
-                // table. Rows are not sorted by Rating here.
-                this.indexSelected = this.RandomNumber(0, 10);
+                // One of the ten songs with the highest Rating, or of all when there are fewer.
+                DataRow[] top = table.Select(string.Empty, table.Columns[2].ColumnName + " DESC");
+                this.indexSelected = table.Rows.IndexOf(top[this.RandomNumber(0, Math.Min(10, top.Length))]);
             }
 
             // By Genre
             if (choose == 2)
             {
-                this.GetMostLikedGenre();
+                string genre = this.GetMostLikedGenre();
+                DataRow[] liked = table.Rows.Cast<DataRow>().Where(row => row[3].ToString() == genre).ToArray();
+                this.indexSelected = table.Rows.IndexOf(liked[this.RandomNumber(0, liked.Length)]);
             }
 
-            // indexSelected keeps the value from an earlier call when no branch above sets it.
             pathSelected = table.Rows[this.indexSelected][1].ToString();
             table = null;
             return pathSelected;
@@ -157,6 +165,8 @@ namespace IntelligentPlayback
         {
             string genre = string.Empty;
 
+            // The genre whose songs have the highest Rating in all.
+            genre = this.rankings.Ds.Tables[0].Rows.Cast<DataRow>().GroupBy(row => row[3].ToString()).OrderByDescending(songs => songs.Sum(row => Convert.ToInt32(row[2]))).First().Key;
             return genre;
         }
 

@@ -36,9 +36,9 @@ namespace MediaLib
                 ds.Tables[0].Columns.Add().Namespace = "Size";
                 ds.Tables[0].Columns.Add().Namespace = "Path";
 
-                // Column 2 holds the size, so it is typed as int; FileInfo.Length is a long and a
-                // file of 2 GB or more fails when the row is added.
-                ds.Tables[0].Columns[2].DataType = typeof(int);
+                // Column 2 holds the size, typed as long like FileInfo.Length, so a file of 2 GB or
+                // more fits.
+                ds.Tables[0].Columns[2].DataType = typeof(long);
 
                 // The four columns must exist before reading so the XML fills them; a missing or
                 // unreadable file leaves an empty table.

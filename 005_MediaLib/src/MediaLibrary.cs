@@ -287,7 +287,7 @@ namespace MediaLib
 
 		/// <summary>
 		/// Lists up to five distinct songs that TheBrain chooses; none when the rankings are empty,
-		/// where ChooseSong throws.
+		/// where ChooseSong gives an empty string.
 		/// </summary>
 		private void FillSugestions()
 		{
@@ -297,7 +297,7 @@ namespace MediaLib
 				for (int i = 0; i < 10 && this.sugestionsList.Items.Count < 5; i++)
 				{
 					string song = TheBrain.StaticVar.ChooseSong();
-					if (!this.sugestionsList.Items.Contains(song))
+					if (song != string.Empty && !this.sugestionsList.Items.Contains(song))
 					{
 						this.sugestionsList.Items.Add(song);
 					}

@@ -103,11 +103,13 @@ namespace MediaLib
 				}
 
 				// Every set reloads the background and icon from the current theme folder, even
-				// when the value has not changed. Image.FromFile throws FileNotFoundException if a
-				// theme lacks the file.
+				// when the value has not changed, and releases the images they replace.
+				// Image.FromFile throws FileNotFoundException if a theme lacks the file.
 				set
 				{
 					this.isSelected = value;
+					Image previousBackground = this.BackgroundImage;
+					Image previousIcon = this.ButtonIcon.Image;
 					
 					if ( this.isSelected )
 					{
@@ -158,6 +160,14 @@ namespace MediaLib
 						{
 							this.ButtonIcon.Image = Image.FromFile(Utils.AppPath + "Themes/" + Gui.Interface.ThemeName + "/suggestions.png");
 						}
+					}
+					if (previousBackground != null)
+					{
+						previousBackground.Dispose();
+					}
+					if (previousIcon != null && previousIcon != this.ButtonIcon.Image)
+					{
+						previousIcon.Dispose();
 					}
 				}
 			}

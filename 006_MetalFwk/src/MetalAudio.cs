@@ -42,7 +42,8 @@ namespace MetalFwk
             switch (fileType)
             {
                 case "Local":
-                    // -- Create a stream from a file 
+                    // -- Create a stream from a file, in place of the previous one
+                    Bass.BASS_StreamFree(MediaInfo.MetalStream);
                     MediaInfo.MetalStream = Bass.BASS_StreamCreateFile(file, 0L, 0L, BASSFlag.BASS_DEFAULT);
 
                     MediaInfo.FilePath = file;

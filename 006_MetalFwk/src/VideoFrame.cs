@@ -370,6 +370,8 @@ namespace MetalFwk
 			}
 			if(objFilterGraph != null)
 			{
+				// The other interfaces above are casts of this one graph, so releasing it frees all.
+				System.Runtime.InteropServices.Marshal.ReleaseComObject(objFilterGraph);
 				objFilterGraph = null;
 			}
 			
@@ -408,6 +410,8 @@ namespace MetalFwk
 		{
 			if( disposing )
 			{
+				// Stops a playing graph, so its window and notifications don't outlive this control.
+				CleanUp();
 				if(components != null)
 				{
 					components.Dispose();

@@ -90,13 +90,12 @@ namespace MetalPlayer
 				XmlWriterSettings s = new XmlWriterSettings();
 				s.Indent=true;
 				s.NewLineOnAttributes=true;
-				// The playlistPath argument is not used, and the file is always written to
-				// User\CurrentPlaylist.xml under the application path.
-				XmlWriter w = XmlWriter.Create(Utils.AppPath + "User\\CurrentPlaylist.xml", s);
-				ds.WriteXml(w);    
-				w.Close();
+				// The writer is closed even when writing fails.
+				using (XmlWriter w = XmlWriter.Create(playlistPath, s))
+				{
+					ds.WriteXml(w);
+				}
 				s=null;
-				w=null;
 			}
 			catch(Exception ex)
 			{
@@ -140,8 +139,8 @@ namespace MetalPlayer
 		{
 			try
 			{
-				// Remove row in dataset
-				ds.Tables[0].Rows[fileIndex].Delete();
+				// Remove row in dataset, whatever its state, so it leaves Rows at once
+				ds.Tables[0].Rows.RemoveAt(fileIndex);
 				this.TotalItems = ds.Tables[0].Rows.Count;
 			}
 			catch{}
@@ -160,7 +159,8 @@ namespace MetalPlayer
 			ds.Tables[0].Columns.Add().Namespace = "Title";
 			ds.Tables[0].Columns.Add().Namespace = "Path";
 			// Rebuilds the same two-column layout as LoadPlaylist so that later adds and lookups
-			// still find column 1.
+			// still find column 1, and shows the new table.
+			dataView.DataSource = ds.Tables[0];
 			this.TotalItems = ds.Tables[0].Rows.Count;
 		}
 		

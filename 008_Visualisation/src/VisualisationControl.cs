@@ -208,8 +208,9 @@ namespace Visualisation
         {
             try
             {
-                // Most styles replace Image with a new bitmap each tick; styles 13 and 14 never
-                // set Image.
+                // Most styles replace Image with a new bitmap each tick, and the one replaced is
+                // released below; styles 13 and 14 never set Image.
+                Image previous = pictureBoxSpectrum.Image;
                 switch (specIdx)
                 {
                     case 0: // line, normal parameters
@@ -285,6 +286,10 @@ namespace Visualisation
                     case 15: // line with peak, normal parameters
                         pictureBoxSpectrum.Image = vis.CreateSpectrumLinePeak(stream, (int)pictureBoxSpectrum.Width, (int)pictureBoxSpectrum.Height, Color.SteelBlue, Color.Pink, Color.Wheat, Color.Transparent, 8, 2, 2, 5, false, false, true);
                         break;
+                }
+                if (previous != null && previous != pictureBoxSpectrum.Image)
+                {
+                    previous.Dispose();
                 }
 
             }

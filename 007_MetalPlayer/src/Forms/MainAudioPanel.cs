@@ -452,6 +452,8 @@ namespace MetalPlayer.Forms {
 
 		public void StatusChanged() {
 			try {
+				// The icon replaced below is released.
+				Image previous = this.StatusIcon.Image;
 				//When playing
 				if (MetalFwk.MediaInfo.CommandAction == "play") {
 					this.StatusIcon.Image = Image.FromFile(Common.Utils.AppPath + "Themes/" + Gui.Interface.ThemeName + "/" + "playing-icon.png");
@@ -472,6 +474,7 @@ namespace MetalPlayer.Forms {
 					this.StatusIcon.Image = Image.FromFile(Common.Utils.AppPath + "Themes/" + Gui.Interface.ThemeName + "/" + "stopped-icon.png");
 					MediaInfo.CommandAction = String.Empty;
 				}
+				if (previous != null && previous != this.StatusIcon.Image) previous.Dispose();
 				
 			} catch(Exception e) {
 				new Common.ErrorDialog("MainAudio: Status changed caused a exception", "MainAudio.StatusChanged", e.ToString()); 
@@ -607,38 +610,54 @@ namespace MetalPlayer.Forms {
 		}
 		
 		private void CmdPlaylist_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e) {
+			Image previous = this.CmdPlaylist.BackgroundImage;
 			this.CmdPlaylist.BackgroundImage = Image.FromFile(Common.Utils.AppPath + "Themes/" + Gui.Interface.ThemeName + "/" + "pl-button-pressed.png");
+			if (previous != null) previous.Dispose();
 		}
 		
 		private void CmdPlaylist_MouseEnter(object sender, System.EventArgs e) {
+			Image previous = this.CmdPlaylist.BackgroundImage;
 			this.CmdPlaylist.BackgroundImage = Image.FromFile(Common.Utils.AppPath + "Themes/" + Gui.Interface.ThemeName + "/" + "pl-button-hover.png");
+			if (previous != null) previous.Dispose();
 		}
 		
 		private void CmdPlaylist_MouseLeave(object sender, System.EventArgs e) {
+			Image previous = this.CmdPlaylist.BackgroundImage;
 			this.CmdPlaylist.BackgroundImage = Image.FromFile(Common.Utils.AppPath + "Themes/" + Gui.Interface.ThemeName + "/" + "pl-button.png");
+			if (previous != null) previous.Dispose();
 		}
 		
 		private void CmdPlaylist_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e) {
+			Image previous = this.CmdPlaylist.BackgroundImage;
 			this.CmdPlaylist.BackgroundImage = Image.FromFile(Common.Utils.AppPath + "Themes/" + Gui.Interface.ThemeName + "/" + "pl-button-hover.png");
+			if (previous != null) previous.Dispose();
 			// The hover image is restored before toggling, because the pointer is still over the
 			// button when it is released.
 			Main.StaticVar.TogglePlaylist();
 		}
 		
 		private void CmdMediaLib_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e) {
+			Image previous = this.CmdMediaLib.BackgroundImage;
 			this.CmdMediaLib.BackgroundImage = Image.FromFile(Common.Utils.AppPath + "Themes/" + Gui.Interface.ThemeName + "/" + "ml-button-pressed.png");
+			if (previous != null) previous.Dispose();
 		}
 		
 		private void CmdMediaLib_MouseEnter(object sender, System.EventArgs e) {
+			Image previous = this.CmdMediaLib.BackgroundImage;
 			this.CmdMediaLib.BackgroundImage = Image.FromFile(Common.Utils.AppPath + "Themes/" + Gui.Interface.ThemeName + "/" + "ml-button-hover.png");
+			if (previous != null) previous.Dispose();
 		}
 		
 		private void CmdMediaLib_MouseLeave(object sender, System.EventArgs e) {
+			Image previous = this.CmdMediaLib.BackgroundImage;
 			this.CmdMediaLib.BackgroundImage = Image.FromFile(Common.Utils.AppPath + "Themes/" + Gui.Interface.ThemeName + "/" + "ml-button.png");
+			if (previous != null) previous.Dispose();
 		}
 		
 		private void CmdMediaLib_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e) {
+			Image previous = this.CmdMediaLib.BackgroundImage;
 			this.CmdMediaLib.BackgroundImage = Image.FromFile(Common.Utils.AppPath + "Themes/" + Gui.Interface.ThemeName + "/" + "ml-button-hover.png");
+			if (previous != null) previous.Dispose();
 			// The hover image is restored before toggling, because the pointer is still over the
 			// button when it is released.
 			Main.StaticVar.ToggleMediaLibrary();

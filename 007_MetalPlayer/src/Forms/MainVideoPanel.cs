@@ -97,6 +97,8 @@ namespace MetalPlayer.Forms
 
         public void StatusChanged() {
             try {
+                // The icon replaced below is released.
+                Image previous = StatusIcon.Image;
                 // Each recognised command is cleared after its icon is set, so it is handled once.
                 // Any other value is left in CommandAction untouched.
                 if (MediaInfo.CommandAction == "play") {
@@ -111,6 +113,7 @@ namespace MetalPlayer.Forms
                     StatusIcon.Image = Image.FromFile(Utils.AppPath + "Themes/" + Interface.ThemeName + "/stopped-icon.png");
                     MediaInfo.CommandAction = string.Empty;
                 }
+                if (previous != null && previous != StatusIcon.Image) previous.Dispose();
             } catch (Exception exc) {
                 new ErrorDialog("Error!", "MainVideo.StatusChanged", exc.ToString());
             }
@@ -274,8 +277,8 @@ namespace MetalPlayer.Forms
             // 403x297, the strips sit at 232, the video is 400x227 and the seek bar is 323 wide.
             this.MainPanel.Top = this.Height - 65;
             this.RightPanel.Top = this.Height - 65;
-            // Uses RightPanel.Left as it stands before the next line moves it.
-            this.MainPanel.Width = this.RightPanel.Left - 10;
+            // Ends 10 pixels short of where the next line moves RightPanel.
+            this.MainPanel.Width = this.Width - 64 - 10;
 
             this.RightPanel.Left = this.Width - 64;
 

@@ -139,7 +139,6 @@ namespace MetalPlayer.Forms
 		private void ClearPlaylist()
 		{
 			this.codeBehind.DeleteAll(this.playlistView);
-			this.playlistView.DataSource = this.Songs;
 			this.ShowTitleOnly();
 		}
 
@@ -198,8 +197,6 @@ namespace MetalPlayer.Forms
 			{
 				int index = this.playlistView.CurrentRow.Index;
 				this.codeBehind.DeleteFile(index);
-				// Removes the deleted row for good, so row numbers keep matching the grid.
-				this.codeBehind.Ds.AcceptChanges();
 				// The playing song moves up a row when a row above it goes.
 				if (index < MediaInfo.CurrentSong)
 				{

@@ -110,8 +110,10 @@ namespace MetalPlayer.Forms
                 {
                     // Do Resizing
                     IntPtr param = m.LParam;
-                    int intx = unchecked((int)((long)param & 0xFFFF));
-                    int inty = unchecked((int)(long)m.LParam >> 16 & 0xFFFF);
+                    // Each coordinate is a signed 16-bit value, negative left of or above the
+                    // primary screen.
+                    int intx = unchecked((short)((long)param & 0xFFFF));
+                    int inty = unchecked((short)((long)m.LParam >> 16 & 0xFFFF));
 
                     Point point = this.PointToClient(new Point(intx, inty));
                     Size clientSize = this.ClientSize;
@@ -499,7 +501,9 @@ namespace MetalPlayer.Forms
             }
             if (selectedTheme != string.Empty)
             {
+                Image previous = this.ThemePreview.BackgroundImage;
                 this.ThemePreview.BackgroundImage = Image.FromFile(Common.Utils.AppPath + "/Themes/" + selectedTheme + "/preview.png");
+                if (previous != null) previous.Dispose();
             }           
 
         }
