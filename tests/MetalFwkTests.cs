@@ -25,11 +25,7 @@ namespace Tests
 		[Fact]
 		public void OpenPlaysATaggedFileAndTheCommandsMoveTheStream()
 		{
-			string file = WriteWav(Path.Combine(NewFolder("open"), "tagged.wav"), 20, 11025, 2);
-			TagLib.File tagged = TagLib.File.Create(file);
-			tagged.Tag.Title = "One";
-			tagged.Tag.Performers = new[] { "Metallica" };
-			tagged.Save();
+			string file = Tag(WriteWav(Path.Combine(NewFolder("open"), "tagged.wav"), 20, 11025, 2), "Metallica", "One");
 
 			MetalControl.Open(file);
 			int stream = MediaInfo.MetalStream;
