@@ -17,24 +17,24 @@ namespace Equalizer
 		#region Public properties
         public static int IntStream
         {
-            get { return Equalizer.EqualizerCodeBehind.intStream; }
-            set { Equalizer.EqualizerCodeBehind.intStream = value; }
+            get { return intStream; }
+            set { intStream = value; }
         }
 
         public static string StrFilePath
         {
-            get { return Equalizer.EqualizerCodeBehind.strFilePath; }
-            set { Equalizer.EqualizerCodeBehind.strFilePath = value; }
+            get { return strFilePath; }
+            set { strFilePath = value; }
         }
         public static string StrFilename
         {
-            get { return Equalizer.EqualizerCodeBehind.strFilename; }
-            set { Equalizer.EqualizerCodeBehind.strFilename = value; }
+            get { return strFilename; }
+            set { strFilename = value; }
         }
         public static bool SongChanged
         {
-            get { return Equalizer.EqualizerCodeBehind.songChanged; }
-            set { Equalizer.EqualizerCodeBehind.songChanged = value; }
+            get { return songChanged; }
+            set { songChanged = value; }
         }
 		#endregion
 		#region Methods
@@ -43,13 +43,13 @@ namespace Equalizer
         /// </summary>
         public static void Init(int stream, string filename)
         {
-            Equalizer.EqualizerCodeBehind.intStream = stream;
-            Equalizer.EqualizerCodeBehind.strFilePath = filename;
+            intStream = stream;
+            strFilePath = filename;
             // Derived only here, so setting StrFilePath later leaves StrFilename unchanged. A path
             // ending in \song.mp3 gives song.mp3.
-            Equalizer.EqualizerCodeBehind.strFilename = Path.GetFileName(EqualizerCodeBehind.StrFilePath);
+            strFilename = Path.GetFileName(EqualizerCodeBehind.StrFilePath);
 			// Set to true on every call. Nothing in this class clears it.
-			Equalizer.EqualizerCodeBehind.songChanged = true;
+			songChanged = true;
         }
 		#endregion
     }

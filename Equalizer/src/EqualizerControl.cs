@@ -61,16 +61,16 @@ namespace Equalizer
 
                 settings = new Settings("Equalizer");
 
-                this.Eq0.Value = settings.GetSetting("Eq0", (int)0);
-                this.Eq1.Value = settings.GetSetting("Eq1", (int)0);
-                this.Eq2.Value = settings.GetSetting("Eq2", (int)0);
-                this.Eq3.Value = settings.GetSetting("Eq3", (int)0);
-                this.Eq4.Value = settings.GetSetting("Eq4", (int)0);
-                this.Eq5.Value = settings.GetSetting("Eq5", (int)0);
-                this.Eq6.Value = settings.GetSetting("Eq6", (int)0);
-                this.Eq7.Value = settings.GetSetting("Eq7", (int)0);
-                this.Eq8.Value = settings.GetSetting("Eq8", (int)0);
-                this.Eq9.Value = settings.GetSetting("Eq9", (int)0);
+                this.Eq0.Value = settings.GetSetting("Eq0", 0);
+                this.Eq1.Value = settings.GetSetting("Eq1", 0);
+                this.Eq2.Value = settings.GetSetting("Eq2", 0);
+                this.Eq3.Value = settings.GetSetting("Eq3", 0);
+                this.Eq4.Value = settings.GetSetting("Eq4", 0);
+                this.Eq5.Value = settings.GetSetting("Eq5", 0);
+                this.Eq6.Value = settings.GetSetting("Eq6", 0);
+                this.Eq7.Value = settings.GetSetting("Eq7", 0);
+                this.Eq8.Value = settings.GetSetting("Eq8", 0);
+                this.Eq9.Value = settings.GetSetting("Eq9", 0);
 
             }
             catch
@@ -272,7 +272,7 @@ namespace Equalizer
 		/// Both branches yield -value, which is then applied as dB. For example, 75 gives -7.5 dB,
 		/// -150 gives +15 dB and 0 stays 0. The slider range of ±150 keeps the gain within ±15 dB.
 		/// </summary>
-		private void InvertValue(int value, int channel)
+		private void InvertValue(int value, int band)
 		{
 			if(value<0)
 			{
@@ -283,7 +283,7 @@ namespace Equalizer
 				value = value + (value-(3*value));
 			}
 
-			UpdateEQ(channel,(value/10.0f));
+			UpdateEQ(band,(value/10.0f));
 		}
 
         private void EqualizerControl_VisibleChanged(object sender, System.EventArgs e)

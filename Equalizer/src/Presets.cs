@@ -25,10 +25,10 @@ namespace Equalizer
 			presetName = XmlConvert.EncodeLocalName(presetName);
 
 			// obsolete node
-			XmlNode presetsNode = xmlDocument.SelectSingleNode("presets/" + presetName);
-			if (presetsNode != null)
+			XmlNode oldPresetNode = xmlDocument.SelectSingleNode("presets/" + presetName);
+			if (oldPresetNode != null)
 			{
-				xmlDocument.DocumentElement.RemoveChild(presetsNode);
+				xmlDocument.DocumentElement.RemoveChild(oldPresetNode);
 			}
 
 			// recreate node
@@ -66,10 +66,10 @@ namespace Equalizer
 		/// </summary>
 		public void DeletePreset(string presetName)
 		{
-			XmlNode presetsNode = xmlDocument.SelectSingleNode("presets/" + XmlConvert.EncodeLocalName(presetName));
-			if (presetsNode != null)
+			XmlNode presetNode = xmlDocument.SelectSingleNode("presets/" + XmlConvert.EncodeLocalName(presetName));
+			if (presetNode != null)
 			{
-				xmlDocument.DocumentElement.RemoveChild(presetsNode);
+				xmlDocument.DocumentElement.RemoveChild(presetNode);
 			}
 			xmlDocument.Save(documentPath);
 		}
@@ -85,9 +85,9 @@ namespace Equalizer
 				documentPath = Common.Utils.AppPath + @"User\Presets.xml";
 				xmlDocument.Load(documentPath);
 				xmlPresets = xmlDocument.SelectSingleNode("presets");
-				foreach (XmlNode _ in xmlPresets)
+				foreach (XmlNode presetNode in xmlPresets)
 				{
-					presetsList.Items.Add(XmlConvert.DecodeName(_.Name));
+					presetsList.Items.Add(XmlConvert.DecodeName(presetNode.Name));
 				}
 			}
 			catch

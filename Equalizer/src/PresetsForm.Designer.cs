@@ -56,7 +56,7 @@ namespace Equalizer
         {
             //Get the presets
             PresetsClass = new Presets();
-            PresetsClass.GetPresets((ListBox)PresetsList);
+            PresetsClass.GetPresets(PresetsList);
         }
 
         //Function for OK
@@ -119,7 +119,7 @@ namespace Equalizer
                 
                 //Clear & reload Presets
                 PresetsList.Items.Clear();
-                PresetsClass.GetPresets((ListBox)PresetsList);
+                PresetsClass.GetPresets(PresetsList);
             }
         }
 

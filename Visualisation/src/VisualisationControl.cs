@@ -214,44 +214,44 @@ namespace Visualisation
                 switch (specIdx)
                 {
                     case 0: // line, normal parameters
-                        pictureBoxSpectrum.Image = vis.CreateSpectrum(stream, (int)pictureBoxSpectrum.Width, (int)pictureBoxSpectrum.Height, Color.Lime, Color.Red, Color.Transparent, false, false, false);
+                        pictureBoxSpectrum.Image = vis.CreateSpectrum(stream, pictureBoxSpectrum.Width, pictureBoxSpectrum.Height, Color.Lime, Color.Red, Color.Transparent, false, false, false);
                         break;
                     case 1: // line, inverted spectrum
-                        pictureBoxSpectrum.Image = vis.CreateSpectrum(stream, (int)pictureBoxSpectrum.Width, (int)pictureBoxSpectrum.Height, Color.SteelBlue, Color.Pink, Color.Transparent, false, true, true);
+                        pictureBoxSpectrum.Image = vis.CreateSpectrum(stream, pictureBoxSpectrum.Width, pictureBoxSpectrum.Height, Color.SteelBlue, Color.Pink, Color.Transparent, false, true, true);
                         break;
                     case 2: // line, normal parameters
-                        pictureBoxSpectrum.Image = vis.CreateSpectrumLine(stream, (int)pictureBoxSpectrum.Width, (int)pictureBoxSpectrum.Height, Color.Lime, Color.Red, Color.Transparent, 2, 2, false, false, false);
+                        pictureBoxSpectrum.Image = vis.CreateSpectrumLine(stream, pictureBoxSpectrum.Width, pictureBoxSpectrum.Height, Color.Lime, Color.Red, Color.Transparent, 2, 2, false, false, false);
                         break;
                     case 3: // line, linear
-                        pictureBoxSpectrum.Image = vis.CreateSpectrumLine(stream, (int)pictureBoxSpectrum.Width, (int)pictureBoxSpectrum.Height, Color.SteelBlue, Color.Pink, Color.Transparent, 16, 4, false, true, true);
+                        pictureBoxSpectrum.Image = vis.CreateSpectrumLine(stream, pictureBoxSpectrum.Width, pictureBoxSpectrum.Height, Color.SteelBlue, Color.Pink, Color.Transparent, 16, 4, false, true, true);
                         break;
                     case 4: // ellipse, normal paramteres 
-                        pictureBoxSpectrum.Image = vis.CreateSpectrumEllipse(stream, (int)pictureBoxSpectrum.Width, (int)pictureBoxSpectrum.Height, Color.Lime, Color.Red, Color.Transparent, 1, 2, false, false, false);
+                        pictureBoxSpectrum.Image = vis.CreateSpectrumEllipse(stream, pictureBoxSpectrum.Width, pictureBoxSpectrum.Height, Color.Lime, Color.Red, Color.Transparent, 1, 2, false, false, false);
                         break;
                     case 5: // ellipse, lines, inverted, linear
-                        pictureBoxSpectrum.Image = vis.CreateSpectrumEllipse(stream, (int)pictureBoxSpectrum.Width, (int)pictureBoxSpectrum.Height, Color.SteelBlue, Color.Pink, Color.Transparent, 2, 4, false, true, true);
+                        pictureBoxSpectrum.Image = vis.CreateSpectrumEllipse(stream, pictureBoxSpectrum.Width, pictureBoxSpectrum.Height, Color.SteelBlue, Color.Pink, Color.Transparent, 2, 4, false, true, true);
                         break;
                     case 6: // dot, normal paramteres
-                        pictureBoxSpectrum.Image = vis.CreateSpectrumDot(stream, (int)pictureBoxSpectrum.Width, (int)pictureBoxSpectrum.Height, Color.Lime, Color.Red, Color.Transparent, 1, 0, false, false, false);
+                        pictureBoxSpectrum.Image = vis.CreateSpectrumDot(stream, pictureBoxSpectrum.Width, pictureBoxSpectrum.Height, Color.Lime, Color.Red, Color.Transparent, 1, 0, false, false, false);
                         break;
                     case 7: // dot, fine, inverted, linear
-                        pictureBoxSpectrum.Image = vis.CreateSpectrumDot(stream, (int)pictureBoxSpectrum.Width, (int)pictureBoxSpectrum.Height, Color.SteelBlue, Color.Pink, Color.Transparent, 2, 1, false, false, true);
+                        pictureBoxSpectrum.Image = vis.CreateSpectrumDot(stream, pictureBoxSpectrum.Width, pictureBoxSpectrum.Height, Color.SteelBlue, Color.Pink, Color.Transparent, 2, 1, false, false, true);
                         break;
                     case 8: // line with peak, normal paramteres
-                        pictureBoxSpectrum.Image = vis.CreateSpectrumLinePeak(stream, (int)pictureBoxSpectrum.Width, (int)pictureBoxSpectrum.Height, Color.Red, Color.WhiteSmoke, Color.Orange, Color.Transparent, 4, 4, 2, 10, false, false, false);
+                        pictureBoxSpectrum.Image = vis.CreateSpectrumLinePeak(stream, pictureBoxSpectrum.Width, pictureBoxSpectrum.Height, Color.Red, Color.WhiteSmoke, Color.Orange, Color.Transparent, 4, 4, 2, 10, false, false, false);
                         break;
                     case 9: // line with peak, inverted, linear  
-                        pictureBoxSpectrum.Image = vis.CreateSpectrumLinePeak(stream, (int)pictureBoxSpectrum.Width, (int)pictureBoxSpectrum.Height, Color.GreenYellow, Color.RoyalBlue, Color.DarkOrange, Color.Transparent, 23, 5, 3, 5, false, true, true);
+                        pictureBoxSpectrum.Image = vis.CreateSpectrumLinePeak(stream, pictureBoxSpectrum.Width, pictureBoxSpectrum.Height, Color.GreenYellow, Color.RoyalBlue, Color.DarkOrange, Color.Transparent, 23, 5, 3, 5, false, true, true);
                         break;
                     case 10: // wave, narmalparameters
-                        pictureBoxSpectrum.Image = vis.CreateSpectrumWave(stream, (int)pictureBoxSpectrum.Width, (int)pictureBoxSpectrum.Height, Color.Yellow, Color.Red, Color.Transparent, 1, false, false, false);
+                        pictureBoxSpectrum.Image = vis.CreateSpectrumWave(stream, pictureBoxSpectrum.Width, pictureBoxSpectrum.Height, Color.Yellow, Color.Red, Color.Transparent, 1, false, false, false);
                         break;
                     case 11: // bean, normal parameters
-                        pictureBoxSpectrum.Image = vis.CreateSpectrumBean(stream, (int)pictureBoxSpectrum.Width, (int)pictureBoxSpectrum.Height, Color.Chocolate, Color.DarkGoldenrod, Color.Transparent, 4, false, false, true);
+                        pictureBoxSpectrum.Image = vis.CreateSpectrumBean(stream, pictureBoxSpectrum.Width, pictureBoxSpectrum.Height, Color.Chocolate, Color.DarkGoldenrod, Color.Transparent, 4, false, false, true);
                         break;
                     case 12: // text
                         // Shows the current file name without its directory.
-                        pictureBoxSpectrum.Image = vis.CreateSpectrumText(stream, (int)pictureBoxSpectrum.Width, (int)pictureBoxSpectrum.Height, Color.White, Color.Tomato, Color.Transparent, VisualisationCodeBehind.StrFilename, false, false, true);
+                        pictureBoxSpectrum.Image = vis.CreateSpectrumText(stream, pictureBoxSpectrum.Width, pictureBoxSpectrum.Height, Color.White, Color.Tomato, Color.Transparent, VisualisationCodeBehind.StrFilename, false, false, true);
                         break;
                     case 13: // frequency detection
                         float f = vis.DetectFrequency(stream, 10, 500, true);
@@ -284,7 +284,7 @@ namespace Visualisation
                             voicePrintIdx = 0;
                         break;
                     case 15: // line with peak, normal parameters
-                        pictureBoxSpectrum.Image = vis.CreateSpectrumLinePeak(stream, (int)pictureBoxSpectrum.Width, (int)pictureBoxSpectrum.Height, Color.SteelBlue, Color.Pink, Color.Wheat, Color.Transparent, 8, 2, 2, 5, false, false, true);
+                        pictureBoxSpectrum.Image = vis.CreateSpectrumLinePeak(stream, pictureBoxSpectrum.Width, pictureBoxSpectrum.Height, Color.SteelBlue, Color.Pink, Color.Wheat, Color.Transparent, 8, 2, 2, 5, false, false, true);
                         break;
                 }
                 if (previous != null && previous != pictureBoxSpectrum.Image)
