@@ -438,8 +438,7 @@ namespace Gui
 			stickyWindow = new StickyWindow( this.ParentForm );
 			FormSmooth.SmoothForm( this.ParentForm, 9 );
 			int height, width;
-			Rectangle desktopBounds = Screen.PrimaryScreen.Bounds;
-			height = desktopBounds.Height;
+			height = Screen.PrimaryScreen.Bounds.Height;
 			width = Screen.PrimaryScreen.Bounds.Width;
 			// The edges are stretched to the primary screen's full size so they still reach the
 			// far corner however wide or tall the window grows.
