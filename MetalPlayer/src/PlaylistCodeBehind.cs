@@ -47,8 +47,6 @@ namespace MetalPlayer
 			{
 				// Empty DataSet
 				ds = null;
-				// Title and Path are column 0 and column 1, and the lookup methods read the path
-				// from index 1.
 				ds = new DataSet();
 
 				// Create Tables in DataSet
@@ -107,8 +105,8 @@ namespace MetalPlayer
 		/// Add item to playlist
 		/// </summary>
 		/// <param name="fileName">File name</param>
-		/// <param name="filePath">File path</param>
-		public void AddItem(string fileName, string filePath)
+		/// <param name="folderPath">Folder path</param>
+		public void AddItem(string fileName, string folderPath)
 		{
 			FileInfo fi = new FileInfo(fileName);
 			string fileExt = fi.Extension;
@@ -116,7 +114,7 @@ namespace MetalPlayer
 			if (Utils.FilterExt(fileExt))
 			{
 				// Add row to datatable and dataset
-				ds.Tables[0].Rows.Add(new object[]{fileName, filePath + @"\" + fileName});		
+				ds.Tables[0].Rows.Add(new object[]{fileName, folderPath + @"\" + fileName});		
 				this.TotalItems = ds.Tables[0].Rows.Count;
 			}
 		}
@@ -173,12 +171,12 @@ namespace MetalPlayer
 			// Return next song, if there isnt one return beginning
 			if (ds.Tables[0].Rows.Count > currentSong+1)
 			{
-				// Rows past the last one wrap to row 0, so the next song after the final entry is
-				// the first, and an empty table throws here.
 				return ds.Tables[0].Rows[currentSong+1][1].ToString();
 			}
 			else
 			{
+				// Rows past the last one wrap to row 0, so the next song after the final entry is
+				// the first, and an empty table throws here.
 				return ds.Tables[0].Rows[0][1].ToString();
 			}
 		}

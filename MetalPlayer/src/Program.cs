@@ -18,7 +18,7 @@ namespace MetalPlayer
 				{
 					// A file passed on the command line is kept for the main form; with more or
 					// fewer arguments it is left unset.
-					Global.ShellFile = args[0].ToString();
+					Global.ShellFile = args[0];
 				}
 
 				Application.Run(new Main());

@@ -440,8 +440,8 @@ namespace MetalPlayer.Forms {
 				//Scroll the text
 				if (MediaInfo.FileName != null && this.tempFileName != null && this.tempFileName.Length > 25) {
 					// Rotates the title left by one character per call, moving the first character
-					// to the end. For example, "Artist - Title       " becomes "rtist - Title
-					// A". Repeated calls make the text scroll.
+					// to the end. For example, "Artist - Title       " becomes
+					// "rtist - Title       A". Repeated calls make the text scroll.
 					this.tempFileName = this.tempFileName.Substring(1, this.tempFileName.Length-1) + this.tempFileName.Substring(0, 1); 
 					this.txtFileName.Text = this.tempFileName; 
 				}

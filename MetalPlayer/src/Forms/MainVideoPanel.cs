@@ -321,7 +321,7 @@ namespace MetalPlayer.Forms
         public void ShowOriginalSize() {
             // Resize player to fit on video size
             Main.StaticVar.Width = MediaInfo.VideoSourceWidth + 10;
-            Main.StaticVar.Height = MediaInfo.VideoSourceHeight + (100);
+            Main.StaticVar.Height = MediaInfo.VideoSourceHeight + 100;
 
             // Resize video
             this.VideoControl.Width = MediaInfo.VideoSourceWidth;
@@ -346,7 +346,7 @@ namespace MetalPlayer.Forms
         public void ShowDoubleSize() {
             // Resize player to fit on video size
             Main.StaticVar.Width = (MediaInfo.VideoSourceWidth * 2) + 10;
-            Main.StaticVar.Height = (MediaInfo.VideoSourceHeight * 2) + (100);
+            Main.StaticVar.Height = (MediaInfo.VideoSourceHeight * 2) + 100;
 
             // Resize video
             this.VideoControl.Width = MediaInfo.VideoSourceWidth * 2;

@@ -99,20 +99,18 @@ namespace MetalPlayer.Forms
             {
                 base.WndProc(ref m);
 
-                if (m.Msg == (int)Common.Native.Msg.WM_NCHITTEST)
+                if (m.Msg == Common.Native.Msg.WM_NCHITTEST)
                 {
-                    IntPtr retVal = m.Result;
-                    if (retVal.ToInt32() == (int)Common.Native.HitTest.HTCLIENT)
+                    if (m.Result.ToInt32() == Common.Native.HitTest.HTCLIENT)
                         m.Result = (IntPtr)Common.Native.HitTest.HTCAPTION;
                 }
 
-                if (m.Msg == (int)Common.Native.Msg.WM_NCHITTEST)
+                if (m.Msg == Common.Native.Msg.WM_NCHITTEST)
                 {
                     // Do Resizing
-                    IntPtr param = m.LParam;
                     // Each coordinate is a signed 16-bit value, negative left of or above the
                     // primary screen.
-                    int intx = unchecked((short)((long)param & 0xFFFF));
+                    int intx = unchecked((short)((long)m.LParam & 0xFFFF));
                     int inty = unchecked((short)((long)m.LParam >> 16 & 0xFFFF));
 
                     Point point = this.PointToClient(new Point(intx, inty));
@@ -162,9 +160,9 @@ namespace MetalPlayer.Forms
 
             optOriginalSizeX2.Checked = clsSettings.GetSetting("VideoSizeOriginalX2", false);
             
-            bool temp = clsSettings.GetSetting("IntelligentPlayback", false);
+            bool intelligentPlayback = clsSettings.GetSetting("IntelligentPlayback", false);
 
-            if (temp == true)
+            if (intelligentPlayback == true)
             {
                 this.optEnableIP.Checked = true;                
                 this.optDisableIP.Checked = false;
@@ -207,7 +205,7 @@ namespace MetalPlayer.Forms
                     {
 
                         
-                        string name = xmlNode.FirstChild.Name.ToString();
+                        string name = xmlNode.FirstChild.Name;
                         string extension = name.Replace("xx", String.Empty);
 
                         this.AudioExt.Items.Add(extension);
@@ -238,7 +236,7 @@ namespace MetalPlayer.Forms
                     {
 
 
-                        string name = xmlNode.FirstChild.Name.ToString();
+                        string name = xmlNode.FirstChild.Name;
                         string extension = name.Replace("xx", String.Empty);
 
                         this.VideoExt.Items.Add(extension);
@@ -397,9 +395,9 @@ namespace MetalPlayer.Forms
                 foreach (System.Xml.XmlNode xmlNode in this.clsExtensions.XmlExtensions)
                 {
 
-                    string name = xmlNode.FirstChild.Name.ToString();
-                    string ext = xmlNode.FirstChild.InnerText.ToString();
-                    string description = xmlNode.ChildNodes[1].InnerText.ToString();
+                    string name = xmlNode.FirstChild.Name;
+                    string ext = xmlNode.FirstChild.InnerText;
+                    string description = xmlNode.ChildNodes[1].InnerText;
 
                     string extension = name.Replace("xx", String.Empty);
 
@@ -424,9 +422,9 @@ namespace MetalPlayer.Forms
                 foreach (System.Xml.XmlNode xmlNode in this.clsExtensions.XmlExtensions)
                 {
 
-                    string name = xmlNode.FirstChild.Name.ToString();
-                    string ext = xmlNode.FirstChild.InnerText.ToString();
-                    string description = xmlNode.ChildNodes[1].InnerText.ToString();
+                    string name = xmlNode.FirstChild.Name;
+                    string ext = xmlNode.FirstChild.InnerText;
+                    string description = xmlNode.ChildNodes[1].InnerText;
 
                     string extension = name.Replace("xx", String.Empty);
 
