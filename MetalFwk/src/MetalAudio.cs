@@ -49,10 +49,7 @@ namespace MetalFwk
                     MediaInfo.FilePath = file;
                     MediaInfo.FileName = Path.GetFileName(file);
 
-                    var path = MediaInfo.FilePath;
-                    var stream = MediaInfo.MetalStream;
-
-                    IDTags.GetChannelInfo(stream, path);
+                    IDTags.GetChannelInfo(MediaInfo.MetalStream, MediaInfo.FilePath);
                     // Volume is applied before BASS_ChannelPlay so the track does not start at the
                     // previous level.
                     SetVolume(MediaInfo.Volume);
@@ -118,7 +115,7 @@ namespace MetalFwk
         {
             // value is in seconds, converted to a byte offset; 30 seconds at 44.1 kHz 16-bit
             // stereo is 5,292,000 bytes.
-            Bass.BASS_ChannelSetPosition(MediaInfo.MetalStream, Bass.BASS_ChannelSeconds2Bytes(MediaInfo.MetalStream, (double)value), BASSMode.BASS_POS_BYTES);
+            Bass.BASS_ChannelSetPosition(MediaInfo.MetalStream, Bass.BASS_ChannelSeconds2Bytes(MediaInfo.MetalStream, value), BASSMode.BASS_POS_BYTES);
         }
 
         public static void UpdateTime()

@@ -45,7 +45,7 @@ namespace MetalFwk
         private TAG_INFO tagInfo;
         private SYNCPROC mySync;
         private RECORDPROC myRecProc;
-        private int wmaPlugIn;
+        private int aacPlugIn;
         private int byteswritten = 0;
 
         private IContainer components;
@@ -124,7 +124,7 @@ namespace MetalFwk
             Bass.BASS_SetConfig(BASSConfig.BASS_CONFIG_NET_PLAYLIST, 1);
 
 
-            wmaPlugIn = Bass.BASS_PluginLoad("bass_aac.dll");
+            aacPlugIn = Bass.BASS_PluginLoad("bass_aac.dll");
             Bass.BASS_SetConfig(BASSConfig.BASS_CONFIG_WMA_PREBUF, 0);
             // The delegate is kept in a field so it stays alive for as long as native code may
             // call it; a local would be open to garbage collection during playback.
@@ -270,7 +270,7 @@ namespace MetalFwk
 					this.byteswritten = 0;
 
 					// start recording (stereo, paused)
-					this.myRecProc = new RECORDPROC(MyRecoring);
+					this.myRecProc = new RECORDPROC(MyRecording);
 					recHandle = Bass.BASS_RecordStart(44100, 2, BASSFlag.BASS_RECORD_PAUSE, this.myRecProc, IntPtr.Zero);
 				}
 
@@ -318,7 +318,7 @@ namespace MetalFwk
 		#region Record procedure from BASS.NET
 
 		// Save data to buffer
-		private bool MyRecoring(int handle, IntPtr buffer, int length, IntPtr user)
+		private bool MyRecording(int handle, IntPtr buffer, int length, IntPtr user)
 		{
 			if (length > 0 && buffer != IntPtr.Zero)
 			{

@@ -12,18 +12,18 @@ namespace MetalFwk
 	public class VideoFrame : System.Windows.Forms.UserControl
 	{
 		#region CONSTANTS
-		const int WMAPP            = 0x8000; 
+		const int WM_APP           = 0x8000; 
 		/// <summary>
 		/// This is a private message ID in the WM_APP range, which the graph posts to this
 		/// control's handle for its events.
 		/// </summary>
-		const int WMGRAPHNOTIFY    = WMAPP + 1; 
-		const int ECCOMPLETE      = 0x01; 
+		const int WM_GRAPHNOTIFY   = WM_APP + 1; 
+		const int EC_COMPLETE     = 0x01; 
 		/// <summary>
-		/// WSCHILD keeps the renderer window inside this control.
+		/// WS_CHILD keeps the renderer window inside this control.
 		/// </summary>
-		const int WSCHILD          = 0x40000000; 
-		const int WSCLIPCHILDREN   = 0x02000000; 
+		const int WS_CHILD         = 0x40000000; 
+		const int WS_CLIPCHILDREN  = 0x02000000; 
 		#endregion
 
 		#region DECLARATIONS
@@ -108,7 +108,7 @@ namespace MetalFwk
 				{
 					objVideoWindow = objFilterGraph as DirectShowLib.IVideoWindow;
 					objVideoWindow.put_Owner(this.Handle);
-					objVideoWindow.put_WindowStyle((DirectShowLib.WindowStyle)WSCHILD);
+					objVideoWindow.put_WindowStyle((DirectShowLib.WindowStyle)WS_CHILD);
 					objVideoWindow.SetWindowForeground(DirectShowLib.OABool.True);
 					objVideoWindow.SetWindowPosition(this.ClientRectangle.Left,this.ClientRectangle.Top,this.ClientRectangle.Width,this.ClientRectangle.Height);
 					objVideoWindow.put_Caption("Metal Player Video Window");
@@ -125,15 +125,15 @@ namespace MetalFwk
 				MediaInfo.VideoSourceWidth = width;
                 int bitr;
                 objBasicVideo.get_BitRate(out bitr);
-                double atperf;
-                objBasicVideo.get_AvgTimePerFrame(out atperf);
+                double avgTimePerFrame;
+                objBasicVideo.get_AvgTimePerFrame(out avgTimePerFrame);
                 MediaInfo.VideoBitRate = bitr;
-                MediaInfo.AverageTimePerFrame = atperf;
+                MediaInfo.AverageTimePerFrame = avgTimePerFrame;
 				objMediaEvent  = objFilterGraph as DirectShowLib.IMediaEvent;
 				objMediaEventEx = objFilterGraph as DirectShowLib.IMediaEventEx;
-				// Graph events arrive as WMGRAPHNOTIFY on this handle, so CleanUp must clear this
+				// Graph events arrive as WM_GRAPHNOTIFY on this handle, so CleanUp must clear this
 				// before the graph goes away.
-				objMediaEventEx.SetNotifyWindow(this.Handle, WMGRAPHNOTIFY, IntPtr.Zero);
+				objMediaEventEx.SetNotifyWindow(this.Handle, WM_GRAPHNOTIFY, IntPtr.Zero);
 		
 				objMediaPosition = objFilterGraph as DirectShowLib.IMediaPosition;
 				objMediaControl = objFilterGraph as DirectShowLib.IMediaControl;
@@ -270,7 +270,7 @@ namespace MetalFwk
 		{
 
 		}
-		public void SetSatuation(float value)
+		public void SetSaturation(float value)
 		{
 
 		}
