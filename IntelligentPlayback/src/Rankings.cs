@@ -8,7 +8,7 @@ namespace IntelligentPlayback
     using Common;
 
     /// <summary>
-    /// Ranking keeps all the songs any $song played to compute
+    /// Ranking keeps all the songs played to compute
     /// not only witch is on the top for intelligent song selecting
     /// but also the list that is appearing in the ranking for
     /// counting this both files should be readed and closed instantly

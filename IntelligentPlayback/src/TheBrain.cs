@@ -163,11 +163,8 @@ namespace IntelligentPlayback
 
         private string GetMostLikedGenre()
         {
-            string genre = string.Empty;
-
             // The genre whose songs have the highest Rating in all.
-            genre = this.rankings.Ds.Tables[0].Rows.Cast<DataRow>().GroupBy(row => row[3].ToString()).OrderByDescending(songs => songs.Sum(row => Convert.ToInt32(row[2]))).First().Key;
-            return genre;
+            return this.rankings.Ds.Tables[0].Rows.Cast<DataRow>().GroupBy(row => row[3].ToString()).OrderByDescending(songs => songs.Sum(row => Convert.ToInt32(row[2]))).First().Key;
         }
 
         /// <summary>

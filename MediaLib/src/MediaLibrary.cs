@@ -315,11 +315,11 @@ namespace MediaLib
 		/// Plays a station's URL through the radio frame, or a file through MetalControl. The most
 		/// played and the suggestions hold the stations played too, told apart by their address.
 		/// </summary>
-		private void Play(string path, bool radio)
+		private void Play(string path, bool isRadio)
 		{
 			try
 			{
-				if (radio || Common.Utils.CheckFileType(path) == "Radio")
+				if (isRadio || Common.Utils.CheckFileType(path) == "Radio")
 				{
 					RadioFrame.StaticVar.PlayURL(path);
 				}
